@@ -88,7 +88,7 @@ namespace TagTracker
             else
             {
                 // The stored model is used directly as a list index, so ReaderTypeStr order must
-                // match the RModel values compared in DoUpdateControls.
+                // match the ReaderType values compared in DoUpdateControls.
                 comboBoxReaderModel.SelectedIndex = ReadersRow.ReaderModel;
             }
 
@@ -186,24 +186,24 @@ namespace TagTracker
             buttonReaderControlSearchLantronix.Enabled = radioButtonReaderControlUseTCPIP.Checked;
             buttonDownloadControlSecurity.Enabled = false;
 
-            bool F_Antenna = (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R308) ||
-                             (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.OEM) ||
-                             (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R315) ||
-                             (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325) ||
-                             (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325M);
+            bool F_Antenna = (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS1002) ||
+                             (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS1004) ||
+                             (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS2004) ||
+                             (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED) ||
+                             (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED_INDEXED);
             panelAntennaID.Visible = F_Antenna;
 
-            bool F_ReaderID = (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325) ||
-                              (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325M);
+            bool F_ReaderID = (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED) ||
+                              (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED_INDEXED);
             panelReaderID.Visible = F_ReaderID;
 
-            bool F_BBProtocol = (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325) ||
-                                (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R315) ||
-                                (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325M);
+            bool F_BBProtocol = (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED) ||
+                                (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS2004) ||
+                                (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED_INDEXED);
             panelBPAProtocol.Visible = F_BBProtocol;
             string BPAProtocolText = "BPA Protocol";
             // For R325 the same checkbox is relabelled, but it still saves to F_BPAProtocol.
-            if (comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R325)
+            if (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED)
             {
                 BPAProtocolText = "Remote Port  (F/O) Connection";
             }
@@ -212,7 +212,7 @@ namespace TagTracker
 
         private void buttonReaderControlChooseSerial_Click(object sender, EventArgs e)
         {
-            FConnection R = new FConnection(comboBoxReaderModel.SelectedIndex == (int)tReader.RModel.R308);
+            FConnection R = new FConnection(comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS1002);
 
             R.PresentSerialName = textBoxReaderControlSerial.Text;
             // The chooser is subscribed only while it is shown, so device reports arriving during

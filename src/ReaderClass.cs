@@ -251,7 +251,7 @@ namespace TagTracker
                                     if (List1.Count == 1)
                                     {
                                         HPRDeviceInfo info = List1[0];
-                                        if (info.Type == HPRDeviceType.USB)
+                                        if (info.Type == HPRDeviceInfo.HPRConnType.USB_HID)
                                         {
                                             this.AHPRDevice = new USBDevice(info);
                                             if (this.AHPRDevice.Connected)
@@ -960,7 +960,12 @@ namespace TagTracker
             FS2020V13 = 6,
             QuBE = 7,
             HPR = 8,
-            COUNT = 9
+            COUNT = 9,
+            IS1002,
+            IS1004,
+            IS2004,
+            MERGED,
+            MERGED_INDEXED
         };
 
         public static int[] ComSpeeds =

@@ -1554,7 +1554,7 @@ namespace TagTracker
                                 if ((AString[10] != '/') && (AString[10] != '-')) goto Error;
                                 if (AString.Split(new[] { ',', ' ' }).Length < 5) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecord;
-                                ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                                 ParsedRecord.AntennaID = 0;
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1570,7 +1570,7 @@ namespace TagTracker
                                 // through 0x1DFF all qualify.
                                 if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                                 {
-                                    ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                                    ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                                 }
                                 // The display form is always the hex layout "XXX.XXXXXXXXXX", even
                                 // when the ID was read in decimal.
@@ -1589,7 +1589,7 @@ namespace TagTracker
                                 if ((AString[13] != '/') && (AString[13] != '-')) goto Error;
                                 if (AString.Split(new[] { ',', ' ' }).Length < 6) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecord;
-                                ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                                 ParsedRecord.AntennaID = Do2HexFromStr(AString, 8);
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 11);
@@ -1602,7 +1602,7 @@ namespace TagTracker
                                 TID &= 0xFFFFFFFFFF;
                                 if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                                 {
-                                    ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                                    ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                                 }
                                 ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                                 return true;
@@ -1629,7 +1629,7 @@ namespace TagTracker
                             // rejected.
                             if (SA.Length != 24) goto Error;
                             ParsedRecord.RecordFullType = (int)tRecordFullType.StatusConfigurationReport;
-                            ParsedRecord.RecordType = (int)tRecordType.StatusRecord;
+                            ParsedRecord.RecordType = (int)tRecord.RecordType.STATREPORT;
                             ParsedRecord.AntennaID = 0;
                             ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                             ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1647,7 +1647,7 @@ namespace TagTracker
                             SA = AString.Split(new[] { ',', ' ' });
                             if (SA.Length != 23) goto Error;
                             ParsedRecord.RecordFullType = (int)tRecordFullType.ReaderStatusReportFS2020;
-                            ParsedRecord.RecordType = (int)tRecordType.StatusRecord;
+                            ParsedRecord.RecordType = (int)tRecord.RecordType.STATREPORT;
                             ParsedRecord.AntennaID = 0;
                             ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                             ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1670,7 +1670,7 @@ namespace TagTracker
                             // be 0.
                             if (SA.Length != 21 && SA.Length != 28) goto Error;
                             ParsedRecord.RecordFullType = (int)tRecordFullType.StatusConfigurationReportMC;
-                            ParsedRecord.RecordType = (int)tRecordType.StatusRecord;
+                            ParsedRecord.RecordType = (int)tRecord.RecordType.STATREPORT;
                             ParsedRecord.AntennaID = Do2HexFromStr(AString, 8);
                             ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                             ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 11);
@@ -1711,7 +1711,7 @@ namespace TagTracker
                                 if (AString[31] != ' ') goto Error;
                                 if ((AString[10] != '/') && (AString[10] != '-')) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                                ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                                 ParsedRecord.AntennaID = 0;
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1731,7 +1731,7 @@ namespace TagTracker
                                 if ((AString[13] != '/') && (AString[13] != '-')) goto Error;
                                 {
                                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                                     ParsedRecord.AntennaID = Do2HexFromStr(AString, 8);
                                     ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                     ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 11);
@@ -1759,7 +1759,7 @@ namespace TagTracker
                                 if (AString[31] != ' ') goto Error;
                                 if ((AString[10] != '/') && (AString[10] != '-')) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                                ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                                 ParsedRecord.AntennaID = 0;
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1776,7 +1776,7 @@ namespace TagTracker
                                 if (AString[34] != ' ') goto Error;
                                 if ((AString[13] != '/') && (AString[13] != '-')) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                                ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                                 ParsedRecord.AntennaID = Do2HexFromStr(AString, 8);
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 11);
@@ -1803,7 +1803,7 @@ namespace TagTracker
                                 if ((AString[10] != '/') && (AString[10] != '-')) goto Error;
                                 if (AString.Split(new[] { ',', ' ' }).Length != 8) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.NetworkStatusConfigurationReport;
-                                ParsedRecord.RecordType = (int)tRecordType.NetworkStatusRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.NOISEREPORT;
                                 ParsedRecord.AntennaID = 0;
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 8);
@@ -1823,7 +1823,7 @@ namespace TagTracker
                                 if ((AString[13] != '/') && (AString[13] != '-')) goto Error;
                                 if (AString.Split(new[] { ',', ' ' }).Length != 9) goto Error;
                                 ParsedRecord.RecordFullType = (int)tRecordFullType.NetworkStatusConfigurationReportMC;
-                                ParsedRecord.RecordType = (int)tRecordType.NetworkStatusRecord;
+                                ParsedRecord.RecordType = (int)tRecord.RecordType.NOISEREPORT;
                                 ParsedRecord.AntennaID = Do2HexFromStr(AString, 8);
                                 ParsedRecord.ReaderID = Do2HexFromStr(AString, 5);
                                 ParsedRecord.DateTime = DoNewReaderDateTimeFromStr(AString, 11);
@@ -1875,7 +1875,7 @@ namespace TagTracker
                 if ((AString.Length == 17) && (AString[2] == ' ') && (AString[6] == '.'))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecordFS1001A;
-                    ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = Do2HexFromStr(AString, 0);
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1890,7 +1890,7 @@ namespace TagTracker
                     TID &= 0xFFFFFFFFFF;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
-                        ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                     }
                     ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                     return true;
@@ -1898,7 +1898,7 @@ namespace TagTracker
                 else if ((AString.Length == 21) && (AString[2] == '>') && (AString[3] == ' ') && (AString[6] == ' ') && (AString[10] == '.'))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecordFS1001A;
-                    ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = Do2HexFromStr(AString, 4);
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1913,7 +1913,7 @@ namespace TagTracker
                     TID &= 0xFFFFFFFFFF;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
-                        ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                     }
                     ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                     return true;
@@ -1921,7 +1921,7 @@ namespace TagTracker
                 else if ((AString.Length > 13) && AString.Substring(2, 11).Equals("> PROBLEM: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1931,7 +1931,7 @@ namespace TagTracker
                 else if ((AString.Length > 13) && AString.Substring(2, 11).Equals("> MESSAGE: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                    ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1941,7 +1941,7 @@ namespace TagTracker
                 else if ((AString.Length > 9) && AString.Substring(0, 9).Equals("PROBLEM: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1951,7 +1951,7 @@ namespace TagTracker
                 else if ((AString.Length > 9) && AString.Substring(0, 9).Equals("MESSAGE: ") && !AString.Contains("MESSAGE: COM1 baud rate:") && !AString.Contains("MESSAGE: COM2 baud rate:"))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                    ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -1986,7 +1986,7 @@ namespace TagTracker
                 {
                     F_TextReportStarted = false;
                     ParsedRecord.RecordFullType = (int)tRecordFullType.ReaderStatusReportFS1001A;
-                    ParsedRecord.RecordType = (int)tRecordType.StatusRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.STATREPORT;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = Do2HexFromStr(AString, 11);
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2022,7 +2022,7 @@ namespace TagTracker
                 {
                     // Standard record
                     ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecordMUX;
-                    ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                     ParsedRecord.AntennaID = Do2HexFromStr(SA[1], 0);
                     ParsedRecord.ReaderID = Do2HexFromStr(SA[0], 0);
                     ParsedRecord.DateTime = DoMUXDateTimeFromStr(SA[3] + " " + SA[4], 0);
@@ -2038,7 +2038,7 @@ namespace TagTracker
                     TID &= 0xFFFFFFFFFF;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
-                        ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                     }
                     ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                     return true;
@@ -2047,7 +2047,7 @@ namespace TagTracker
                 {
                     // New format
                     ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecordMUX;
-                    ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                     ParsedRecord.AntennaID = Do2HexFromStr(SA[2], 0);
                     ParsedRecord.ReaderID = Do2HexFromStr(SA[1], 0);
                     ParsedRecord.DateTime = DoMUXDateTimeFromStr(SA[4] + " " + SA[5], 0);
@@ -2063,7 +2063,7 @@ namespace TagTracker
                     TID &= 0xFFFFFFFFFF;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
-                        ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                     }
                     ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                     return true;
@@ -2071,7 +2071,7 @@ namespace TagTracker
                 else if ((AString.Length > 13) && AString.Substring(2, 11).Equals("> PROBLEM: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2081,7 +2081,7 @@ namespace TagTracker
                 else if ((AString.Length > 13) && AString.Substring(2, 11).Equals("> MESSAGE: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                    ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2091,7 +2091,7 @@ namespace TagTracker
                 else if ((AString.Length > 9) && AString.Substring(0, 9).Equals("PROBLEM: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2101,7 +2101,7 @@ namespace TagTracker
                 else if ((AString.Length > 9) && AString.Substring(0, 9).Equals("MESSAGE: "))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                    ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2111,7 +2111,7 @@ namespace TagTracker
                 else if ((SA.Length > 50) && (SA[0].Length == 8) && SA[0].Substring(0, 4).Equals("$MUX"))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.StatusConfigurationReportMUX;
-                    ParsedRecord.RecordType = (int)tRecordType.MUXStatusRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.FULLSTATREPORT;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = Do2HexFromStr(SA[3], 0);
                     // The date and time are read from the last two parts, so trailing text after
@@ -2128,7 +2128,7 @@ namespace TagTracker
                 else if ((SA.Length > 50) && (SA[1].Length == 8) && SA[1].Substring(0, 4).Equals("$MUX"))
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.StatusConfigurationReportMUX;
-                    ParsedRecord.RecordType = (int)tRecordType.MUXStatusRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.FULLSTATREPORT;
                     ParsedRecord.AntennaID = 0;
 
                     ParsedRecord.ReaderID = Do2HexFromStr(SA[4], 0);
@@ -2173,7 +2173,7 @@ namespace TagTracker
                     if (AString.Split(new[] { ',', ' ' }).Length == 4)
                     {
                         ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecord;
-                        ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                         ParsedRecord.AntennaID = 0;
                         ParsedRecord.ReaderID = 0;
                         ParsedRecord.DateTime = DoFS2020V13DateTimeFromStr(AString, 20);
@@ -2186,7 +2186,7 @@ namespace TagTracker
                         TID &= 0xFFFFFFFFFF;
                         if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                         {
-                            ParsedRecord.RecordType = (int)tRecordType.TestTagRecord;
+                            ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
                         }
                         ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                         return true;
@@ -2198,7 +2198,7 @@ namespace TagTracker
                     // " on its own gives an empty alarm text.
                     if (AString.Length < 6) return false;
                     ParsedRecord.RecordFullType = (int)tRecordFullType.AlarmMessage;
-                    ParsedRecord.RecordType = (int)tRecordType.AlarmRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.ALARM;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2209,7 +2209,7 @@ namespace TagTracker
                 {
                     if (AString.Length < 6) return false;
                     ParsedRecord.RecordFullType = (int)tRecordFullType.MessageInformation;
-                    ParsedRecord.RecordType = (int)tRecordType.MessageRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.MESSAGE;
                     ParsedRecord.AntennaID = 0;
                     ParsedRecord.ReaderID = 0;
                     ParsedRecord.DateTime = DateTime.Now;
@@ -2232,7 +2232,7 @@ namespace TagTracker
                     {
                         F_TextReportStarted = false;
                         ParsedRecord.RecordFullType = (int)tRecordFullType.ReaderStatusReportFS2020V13;
-                        ParsedRecord.RecordType = (int)tRecordType.StatusRecord;
+                        ParsedRecord.RecordType = (int)tRecord.RecordType.STATREPORT;
                         ParsedRecord.AntennaID = 0;
                         // The reader ID in the text report is parsed as decimal, and a value
                         // outside 0 to 255 fails.
@@ -2333,7 +2333,7 @@ namespace TagTracker
                 if (ParsedRecord.TagID != 0)
                 {
                     ParsedRecord.RecordFullType = (int)tRecordFullType.TagReaderRecord;
-                    ParsedRecord.RecordType = (int)tRecordType.TagRecord;
+                    ParsedRecord.RecordType = (int)tRecord.RecordType.TAG;
                     ParsedRecord.AntennaID = 0;
                     ulong TID = ParsedRecord.TagID;
                     ulong CID = TID >> 40;
