@@ -24,20 +24,9 @@ namespace TagTracker
                 {
                     AEfficiency = 100.0 * ACount / ATotalCount;
                 }
-                dataGridViewAnalysis.Rows.Add(GetReaderDescription(AReaderClass.ReadersRow), ACount.ToString(), AEfficiency.ToString("0.0") + " %");
+                dataGridViewAnalysis.Rows.Add(AReaderClass.GetReaderDescription(), ACount.ToString(), AEfficiency.ToString("0.0") + " %");
             }
             labelTotal.Text = "Total Unique Tag IDs: " + ATotalCount.ToString();
-        }
-
-        /// <summary>
-        /// "[Index] model at location", as the main window describes a reader.
-        /// </summary>
-        private string GetReaderDescription(DataSetReaders.DataTableReadersRow AReadersRow)
-        {
-            string AString = "[" + AReadersRow.Index.ToString() + "] ";
-            if (!AReadersRow.IsReaderModelNull()) AString += tReader.ReaderTypeStr[AReadersRow.ReaderModel];
-            if (AReadersRow.ReaderLocation.Length > 0) AString = AString + " at " + AReadersRow.ReaderLocation;
-            return AString;
         }
     }
 }

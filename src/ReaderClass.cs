@@ -591,7 +591,7 @@ namespace TagTracker
             DoStopHPR();
         }
 
-        private string GetReaderDescription()
+        internal string GetReaderDescription()
         {
             string Description = "[" + this.ReadersRow.Index.ToString() + "] ";
             if (!this.ReadersRow.IsReaderModelNull())
