@@ -247,7 +247,9 @@ namespace TagTracker
             Socket   UDPsRead;
             try
             {
-              destination                    = new IPEndPoint(IPAddress.Broadcast, 30718);
+              // The query goes to the LantronixSearchAddress app setting, or to broadcast without it.
+              string ASearchAddress          = System.Configuration.ConfigurationManager.AppSettings["LantronixSearchAddress"];
+              destination                    = new IPEndPoint(ASearchAddress == null ? IPAddress.Broadcast : IPAddress.Parse(ASearchAddress), 30718);
               UDPsRead                       = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
               UDPsRead.EnableBroadcast       = true;
               // Two seconds of silence ends the search, so it also bounds how long a slow device
