@@ -25,6 +25,11 @@ namespace TagTracker
         internal DataGridView dataGridView;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel toolStripStatusLabel;
+        /// <summary>
+        /// The labels by index, kept apart from the strip's items, which are emptied when the
+        /// panel is disposed.
+        /// </summary>
+        private ToolStripStatusLabel[] statusLabels;
 
         // ------------------------------------------------------------------------
         public DataGridViewClass()
@@ -65,7 +70,8 @@ namespace TagTracker
             // statusStrip
             statusStrip = new StatusStrip();
             statusStrip.Dock = DockStyle.Bottom;
-            statusStrip.Items.AddRange(new ToolStripItem[] { toolStripStatusLabel });
+            statusLabels = new ToolStripStatusLabel[] { toolStripStatusLabel };
+            statusStrip.Items.AddRange(statusLabels);
             statusStrip.Name = "statusStrip";
             statusStrip.SizingGrip = false;
             statusStrip.TabIndex = 1;
@@ -110,7 +116,7 @@ namespace TagTracker
         /// </summary>
         public void SetStatus(int AIndex, string AText)
         {
-            statusStrip.Items[AIndex].Text = AText;
+            statusLabels[AIndex].Text = AText;
         }
 
         // ------------------------------------------------------------------------

@@ -104,10 +104,6 @@ namespace TagTracker.Tests
 			}
 			finally
 			{
-				// Mono's DataGridView.Dispose clears a selected reader row and so raises
-				// SelectionChanged, whose handler writes to the already disposed reader grid's status
-				// strip and throws out of Dispose. Not this test's job: the selection is cleared first.
-				TestApp.Field<DataGridView>(AForm, "dataGridViewReaders").ClearSelection();
 				TestApp.Close(AForm);
 			}
 		}
