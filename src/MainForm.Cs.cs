@@ -252,6 +252,7 @@ namespace TagTracker
 					if (ReadersRow.Index == AReaderClass.ReaderIndex)
 					{
 				    while (AReaderClass.LogsQueue.TryDequeue(out AString)) LogWriter.DoLogMessage(Readers_GetReaderDescription(ReadersRow) + ": " + AString);
+				    while (AReaderClass.Records.LogsQueue.TryDequeue(out AString)) LogWriter.DoLogMessage(AString);
 				    while (AReaderClass.StatusQueue.TryDequeue(out AString))
 				    {
 					    ReadersRow.ReaderStatus = AString;

@@ -313,7 +313,9 @@ namespace TagTracker {
 							TCPPortRec.TryAdd(rec_buffer[i]);
 						}
 					}
-					if (!cts.IsCancellationRequested)
+					// A read of no bytes is the end of the stream: the reader has closed the connection.
+					if (count == 0) cts.Cancel();
+					else if (!cts.IsCancellationRequested)
 					{
 						ReadStream.BeginRead(rec_buffer, 0, rec_buffer.Length, new AsyncCallback(ReadCallback), ReadStream);
 					}
@@ -335,7 +337,9 @@ namespace TagTracker {
 							TCPPortRec.TryAdd(rec_buffer[i]);
 						}
 					}
-					if (!cts.IsCancellationRequested)
+					// A read of no bytes is the end of the stream: the reader has closed the connection.
+					if (count == 0) cts.Cancel();
+					else if (!cts.IsCancellationRequested)
 					{
 						ReadCryptoStream.BeginRead(rec_buffer, 0, rec_buffer.Length, new AsyncCallback(ReadCryptoCallback), ReadCryptoStream);
 					}

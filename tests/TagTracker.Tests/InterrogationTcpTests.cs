@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TagTracker.Tests
+{
+	public class InterrogationTcpTests
+	{
+		/// <summary>
+		/// A TCP reader at a listener of the test's own on 127.0.0.1: Start Interrogation connects it
+		/// and sends the model's connection check; once the listener answers it, two tag lines reach
+		/// the interrogation list and a malformed one is logged as a parse error; Stop Interrogation
+		/// closes the connection. Model 3 (FS1001M) is checked with a text line, model 0 (IS1001)
+		/// with a low-level frame.
+		/// </summary>
+		[Theory]
+		[InlineData(3, "01 01 3D6.00174A5B01 14-12-2025 10:15:01", "01 02 3DD.003BF1C0A7 14-12-2025 10:15:03", "01 01 3D6.00174A5BZZ 14-12-2025 10:15:05")]
+		[InlineData(0, "TAG: 01 12/14/2025 10:15:01.000 3D6.00174A5B01", "TAG: 01 12/14/2025 10:15:03.000 3DD.003BF1C0A7", "TAG: 01 12/14/2025 10:15:05.000 3D6.00174A5BZZ")]
+		public void TagLinesReachInterrogationListUntilStop(int AModel, string ATagLine1, string ATagLine2, string AMalformedLine)
+		{
+			TcpListener AListener = new TcpListener(IPAddress.Loopback, 0);
+			AListener.Start();
+			TcpClient AClient = null;
+			MainForm AForm = TestApp.StartBehindLicence();
+			DataSetReaders ADataSet = TestApp.Field<DataSetReaders>(AForm, "dataSetReaders");
+			DataSetReaders.DataTableReadersRow ARow = ADataSet.DataTableReaders.NewDataTableReadersRow();
+			try
+			{
+				// As the reader dialog saves a TCP reader.
+				ARow.ReaderModel = AModel;
+				ARow.ReaderLocation = "Interrogation TCP test";
+				ARow.AntennaID = 1;
+				ARow.ReaderID = 1;
+				ARow.F_BPAProtocol = false;
+				ARow.IsSerial = false;
+				ARow.F_NativeHPR = false;
+				ARow.IsTCP = true;
+				ARow.TCPAddress = "127.0.0.1";
+				ARow.TCPPort = ((IPEndPoint)AListener.LocalEndpoint).Port;
+				ARow.ConnectionString = "IP " + ARow.TCPAddress + ":" + ARow.TCPPort.ToString();
+				ARow.F_ConnectToReader = false;
+				ARow.F_CollectFromReader = false;
+				ADataSet.DataTableReaders.AddDataTableReadersRow(ARow);
+
+				TestApp.Call(AForm, "Readers_StartReaderClass", ARow);
+				ReaderClass AReaderClass = AForm.ReaderClasses.Single(x => x.ReaderIndex == ARow.Index);
+				DataSetRecords AInterrogationTags = TestApp.Field<DataSetRecords>(AForm, "InterrogationTags");
+				int ATagsBefore = AInterrogationTags.DataTableRecords.Count;
+				int ARecordsBefore = AReaderClass.Records.dataSetRecords.DataTableRecords.Count;
+
+				TestApp.Call(AForm, "DoSetInterrogationActive", true);
+				PumpUntil(AForm, () => AListener.Pending());
+				Assert.True(AListener.Pending(), "The reader did not connect to the listener");
+				AClient = AListener.AcceptTcpClient();
+				NetworkStream AStream = AClient.GetStream();
+
+				List<byte> ARequest = new List<byte>();
+				PumpUntil(AForm, () =>
+				{
+					while (AStream.DataAvailable) ARequest.Add((byte)AStream.ReadByte());
+					return ARequest.Contains(0x0D);
+				});
+				Assert.Equal(CheckRequest(AModel), ARequest.ToArray());
+
+				byte[] AAnswer = CheckAnswer(AModel);
+				AStream.Write(AAnswer, 0, AAnswer.Length);
+				foreach (string ALine in new[] { ATagLine1, ATagLine2, AMalformedLine })
+				{
+					byte[] ABytes = Encoding.ASCII.GetBytes(ALine + "\r\n");
+					AStream.Write(ABytes, 0, ABytes.Length);
+				}
+
+				ulong ATagID1 = (0x3D6ul << 40) + 0x00174A5B01ul;
+				ulong ATagID2 = (0x3DDul << 40) + 0x003BF1C0A7ul;
+				Func<bool> F_TagsListed = () => AInterrogationTags.DataTableRecords.Any(x => x.TagID == ATagID1) &&
+				                                AInterrogationTags.DataTableRecords.Any(x => x.TagID == ATagID2);
+				string ALogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
+				Func<bool> F_ErrorLogged = () => File.Exists(ALogFile) && File.ReadAllText(ALogFile).Contains("Error parsing record from [" + ARow.Index.ToString() + "] ");
+				PumpUntil(AForm, () => F_TagsListed() && F_ErrorLogged());
+				Assert.True(F_TagsListed(), "The two tags are not in the interrogation list");
+				Assert.Equal(ATagsBefore + 2, AInterrogationTags.DataTableRecords.Count);
+				Assert.Equal(new[] { "3D6.00174A5B01", "3DD.003BF1C0A7" },
+				             AInterrogationTags.DataTableRecords.Where(x => (x.TagID == ATagID1) || (x.TagID == ATagID2)).OrderBy(x => x.TagID).Select(x => x.RecordStr));
+				Assert.True(F_ErrorLogged(), "The malformed line was not logged as a parse error");
+				// The malformed line makes no record.
+				Assert.Equal(ARecordsBefore + 2, AReaderClass.Records.dataSetRecords.DataTableRecords.Count);
+
+				// Stop: the reader closes its end. TCPPortClass sets a zero linger time, which may come as a
+				// reset instead of an end of stream (under Mono the read returns 0).
+				TestApp.Call(AForm, "DoSetInterrogationActive", false);
+				PumpUntil(AForm, () =>
+				{
+					if (!AClient.Client.Poll(0, SelectMode.SelectRead)) return false;
+					if (AClient.Available == 0) return true;
+					while (AStream.DataAvailable) AStream.ReadByte();
+					return false;
+				});
+				Assert.True(AClient.Client.Poll(0, SelectMode.SelectRead), "The connection was not closed after Stop Interrogation");
+				int ACount;
+				try
+				{
+					ACount = AStream.Read(new byte[256], 0, 256);
+				}
+				catch (IOException E) when (E.InnerException is SocketException S && S.SocketErrorCode == SocketError.ConnectionReset)
+				{
+					ACount = 0;
+				}
+				Assert.Equal(0, ACount);
+			}
+			finally
+			{
+				if (AClient != null) AClient.Close();
+				AListener.Stop();
+				// The test's row is not stored with the readers.
+				if (ARow.RowState != System.Data.DataRowState.Detached)
+				{
+					ADataSet.DataTableReaders.Rows.Remove(ARow);
+				}
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
+		/// Runs the form's timer work and its message loop (the reader thread reaches the form through
+		/// Invoke) until the condition holds, for 15 s at most.
+		/// </summary>
+		static void PumpUntil(MainForm AForm, Func<bool> ACondition)
+		{
+			DateTime ADeadline = DateTime.Now.AddSeconds(15);
+			while (!ACondition() && (DateTime.Now < ADeadline))
+			{
+				TestApp.Call(AForm, "DoSystemTimerTick");
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		static byte[] CheckRequest(int AModel)
+		{
+			if (AModel == 3) return Encoding.ASCII.GetBytes("tc\r");
+			return new byte[] { 0xA5, 0x05, 0xA4, 0x70, 0x0D };
+		}
+
+		/// <summary>
+		/// FS1001M: its date and time line. IS1001: the low-level frame A4, length 3, code 2, the
+		/// CRC-16 of those three high byte first, CR.
+		/// </summary>
+		static byte[] CheckAnswer(int AModel)
+		{
+			if (AModel == 3) return Encoding.ASCII.GetBytes(DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\r\n");
+			byte[] AFrame = { 0xA4, 0x03, 0x02, 0, 0, 0x0D };
+			ushort ACRC = 0;
+			for (int i = 0; i < 3; i++) ACRC = tCRC16.CalcByte(ACRC, AFrame[i]);
+			AFrame[3] = (byte)(ACRC >> 8);
+			AFrame[4] = (byte)ACRC;
+			return AFrame;
+		}
+	}
+}
