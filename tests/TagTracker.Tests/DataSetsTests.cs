@@ -8,16 +8,6 @@ namespace TagTracker.Tests
 {
 	public class DataSetsTests
 	{
-		/// <summary>
-		/// Each test gets its own data folder, so nothing stored before is loaded.
-		/// </summary>
-		static void UseNewDataFolder()
-		{
-			string APath = Path.Combine(Path.GetTempPath(), "datasets_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(APath);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", APath);
-		}
-
 		static void AddRecord(DataSetRecords ADataSet, int AType, UInt64 ATagID, string ARecordStr)
 		{
 			DataSetRecords.DataTableRecordsRow ARow = ADataSet.DataTableRecords.NewDataTableRecordsRow();
@@ -41,7 +31,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void ReadersSurviveStoreAndLoadAndNewReaderGetsNextIndex()
 		{
-			UseNewDataFolder();
+			TestApp.UseNewDataFolder();
 			MainForm AForm = TestApp.StartBehindLicence();
 			try
 			{
@@ -115,7 +105,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void RecordsSurviveStoreAndLoadAndFillUniqueTags()
 		{
-			UseNewDataFolder();
+			TestApp.UseNewDataFolder();
 			RecordClass ARecords = new RecordClass(null);
 			AddRecord(ARecords.dataSetRecords, 0, 0x3D600000012AB, "3D6.00000012AB");
 			AddRecord(ARecords.dataSetRecords, 2, 0x3D600000012AC, "ALARM");

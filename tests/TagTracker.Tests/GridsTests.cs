@@ -9,17 +9,6 @@ namespace TagTracker.Tests
 	public class GridsTests
 	{
 		/// <summary>
-		/// Each test gets its own data folder, so readers and records stored by an earlier test
-		/// are not loaded again.
-		/// </summary>
-		static void UseNewDataFolder()
-		{
-			string APath = Path.Combine(Path.GetTempPath(), "grids_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(APath);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", APath);
-		}
-
-		/// <summary>
 		/// Adds an IS1001 reader that does not connect, and starts its ReaderClass.
 		/// </summary>
 		static ReaderClass AddReader(MainForm AForm, string ALocation)
@@ -57,7 +46,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void RecordsGridsShowFedRecordsFormattedAndSelected()
 		{
-			UseNewDataFolder();
+			TestApp.UseNewDataFolder();
 			MainForm AForm = TestApp.StartBehindLicence();
 			try
 			{
@@ -103,7 +92,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void AnalysisShowsEachReadersShareOfUniqueTags()
 		{
-			UseNewDataFolder();
+			TestApp.UseNewDataFolder();
 			MainForm AForm = TestApp.StartBehindLicence();
 			try
 			{

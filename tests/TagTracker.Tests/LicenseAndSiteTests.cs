@@ -82,9 +82,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void SiteChoicesSurviveStoreAndLoad()
 		{
-			string APath = Path.Combine(Path.GetTempPath(), "site_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(APath);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", APath);
+			TestApp.UseNewDataFolder();
 			tSettingsClass ASettings = new tSettingsClass();
 			ASettings.ApplicationSettings.DefaultSiteName = "ABC";
 			ASettings.ApplicationSettings.DefaultP3ExportSelected = true;

@@ -26,18 +26,11 @@ namespace TagTracker.Tests
 			return ARecords.DataTableRecords.ToList();
 		}
 
-		static string NewFolder()
-		{
-			string APath = Path.Combine(Path.GetTempPath(), "p3_" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(APath);
-			return APath;
-		}
-
 		[Fact]
 		public void ExportWritesP3FileAndNextExportTakesNextLetter()
 		{
 			string ASite = "S" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
-			string AFolder = NewFolder();
+			string AFolder = TestApp.NewFolder();
 			tInterrogationClass AClass = new tInterrogationClass();
 
 			Assert.True(AClass.DoCreateIntFile(ASite, GetRecords("3D9.1C2D3E4F5A", "3D9.0000000001"), "TagTracker", AFolder, false));
@@ -62,7 +55,7 @@ namespace TagTracker.Tests
 		public void ZippedExportHoldsTheFileAndRemovesThePlainOne()
 		{
 			string ASite = "Z" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
-			string AFolder = NewFolder();
+			string AFolder = TestApp.NewFolder();
 			tInterrogationClass AClass = new tInterrogationClass();
 
 			Assert.True(AClass.DoCreateIntFile(ASite, GetRecords("3D9.1C2D3E4F5A"), "TagTracker", AFolder, true));
@@ -83,7 +76,7 @@ namespace TagTracker.Tests
 		[Fact]
 		public void RowWithoutRecordTextRefusesTheExport()
 		{
-			string AFolder = NewFolder();
+			string AFolder = TestApp.NewFolder();
 			tInterrogationClass AClass = new tInterrogationClass();
 
 			Assert.False(AClass.DoCreateIntFile("BAD", GetRecords("3D9.1C2D3E4F5A", null), "TagTracker", AFolder, false));

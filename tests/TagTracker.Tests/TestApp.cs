@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -22,6 +23,24 @@ namespace TagTracker.Tests
 		public static T Field<T>(object AObject, string AName)
 		{
 			return (T)AObject.GetType().GetField(AName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(AObject);
+		}
+
+		/// <summary>
+		/// A new empty folder under the temporary folder.
+		/// </summary>
+		public static string NewFolder()
+		{
+			string APath = Path.Combine(Path.GetTempPath(), "tagtracker_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(APath);
+			return APath;
+		}
+
+		/// <summary>
+		/// Points ApplicationData at a new empty folder, so nothing stored by another test is loaded.
+		/// </summary>
+		public static void UseNewDataFolder()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", NewFolder());
 		}
 
 		/// <summary>
