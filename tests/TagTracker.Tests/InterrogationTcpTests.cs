@@ -33,24 +33,7 @@ namespace TagTracker.Tests
 			DataSetReaders.DataTableReadersRow ARow = ADataSet.DataTableReaders.NewDataTableReadersRow();
 			try
 			{
-				// As the reader dialog saves a TCP reader.
-				ARow.ReaderModel = AModel;
-				ARow.ReaderLocation = "Interrogation TCP test";
-				ARow.AntennaID = 1;
-				ARow.ReaderID = 1;
-				ARow.F_BPAProtocol = false;
-				ARow.IsSerial = false;
-				ARow.F_NativeHPR = false;
-				ARow.IsTCP = true;
-				ARow.TCPAddress = "127.0.0.1";
-				ARow.TCPPort = ((IPEndPoint)AListener.LocalEndpoint).Port;
-				ARow.ConnectionString = "IP " + ARow.TCPAddress + ":" + ARow.TCPPort.ToString();
-				ARow.F_ConnectToReader = false;
-				ARow.F_CollectFromReader = false;
-				ADataSet.DataTableReaders.AddDataTableReadersRow(ARow);
-
-				TestApp.Call(AForm, "Readers_StartReaderClass", ARow);
-				ReaderClass AReaderClass = AForm.ReaderClasses.Single(x => x.ReaderIndex == ARow.Index);
+				ReaderClass AReaderClass = StartTcpReader(AForm, ARow, AModel, AListener);
 				DataSetRecords AInterrogationTags = TestApp.Field<DataSetRecords>(AForm, "InterrogationTags");
 				int ATagsBefore = AInterrogationTags.DataTableRecords.Count;
 				int ARecordsBefore = AReaderClass.Records.dataSetRecords.DataTableRecords.Count;
@@ -125,6 +108,67 @@ namespace TagTracker.Tests
 				}
 				TestApp.Close(AForm);
 			}
+		}
+
+		/// <summary>
+		/// A reader that closes its end of the connection is seen as gone and connected again.
+		/// </summary>
+		[Fact]
+		public void ClosedConnectionIsOpenedAgain()
+		{
+			TcpListener AListener = new TcpListener(IPAddress.Loopback, 0);
+			AListener.Start();
+			MainForm AForm = TestApp.StartBehindLicence();
+			DataSetReaders ADataSet = TestApp.Field<DataSetReaders>(AForm, "dataSetReaders");
+			DataSetReaders.DataTableReadersRow ARow = ADataSet.DataTableReaders.NewDataTableReadersRow();
+			try
+			{
+				StartTcpReader(AForm, ARow, 3, AListener);
+				TestApp.Call(AForm, "DoSetInterrogationActive", true);
+				PumpUntil(AForm, () => AListener.Pending());
+				TcpClient AClient = AListener.AcceptTcpClient();
+				PumpUntil(AForm, () => AClient.Available > 0);
+				byte[] AAnswer = CheckAnswer(3);
+				AClient.GetStream().Write(AAnswer, 0, AAnswer.Length);
+				PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
+				Assert.Equal("Connected, collecting data", ARow.ReaderStatus);
+
+				AClient.Close();
+				PumpUntil(AForm, () => AListener.Pending());
+				Assert.True(AListener.Pending(), "The reader did not connect again");
+				AListener.AcceptTcpClient().Close();
+				TestApp.Call(AForm, "DoSetInterrogationActive", false);
+			}
+			finally
+			{
+				AListener.Stop();
+				ADataSet.DataTableReaders.Rows.Remove(ARow);
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
+		/// Adds a TCP reader row for the listener, as the reader dialog saves one, and starts its
+		/// ReaderClass.
+		/// </summary>
+		static ReaderClass StartTcpReader(MainForm AForm, DataSetReaders.DataTableReadersRow ARow, int AModel, TcpListener AListener)
+		{
+			ARow.ReaderModel = AModel;
+			ARow.ReaderLocation = "Interrogation TCP test";
+			ARow.AntennaID = 1;
+			ARow.ReaderID = 1;
+			ARow.F_BPAProtocol = false;
+			ARow.IsSerial = false;
+			ARow.F_NativeHPR = false;
+			ARow.IsTCP = true;
+			ARow.TCPAddress = "127.0.0.1";
+			ARow.TCPPort = ((IPEndPoint)AListener.LocalEndpoint).Port;
+			ARow.ConnectionString = "IP " + ARow.TCPAddress + ":" + ARow.TCPPort.ToString();
+			ARow.F_ConnectToReader = false;
+			ARow.F_CollectFromReader = false;
+			TestApp.Field<DataSetReaders>(AForm, "dataSetReaders").DataTableReaders.AddDataTableReadersRow(ARow);
+			TestApp.Call(AForm, "Readers_StartReaderClass", ARow);
+			return AForm.ReaderClasses.Single(x => x.ReaderIndex == ARow.Index);
 		}
 
 		/// <summary>
