@@ -57,6 +57,8 @@ namespace TagTracker
         private void FReader_Load(object sender, EventArgs e)
         {
             Lantronix.DoInitializePIB();
+            // A stored native HPR port stays native unless another port is chosen.
+            F_HPRPortSelected = !ReadersRow.IsF_NativeHPRNull() && ReadersRow.F_NativeHPR;
 
             if (F_NewReader)
             {

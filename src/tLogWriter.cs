@@ -113,21 +113,26 @@ namespace TagTracker
                     {
                         F_CaptureData = true;
                         DateTime CurrentTime = DateTime.Now;
-                        // The directory comes from the first record's CaptureFileName, and later
-                        // records in the same batch are appended to that file even when their own
-                        // name differs.
-                        string CapturePath = GetCapturePath(CurrentTime, record.CaptureFileName);
+                        // The batch may hold several readers' records: each goes to the file of
+                        // its own CaptureFileName, in the order received.
+                        Dictionary<string, List<string>> tmsg = new Dictionary<string, List<string>>();
+                        do
+                        {
+                            if (!tmsg.ContainsKey(record.CaptureFileName)) { tmsg.Add(record.CaptureFileName, new List<string>()); }
+                            tmsg[record.CaptureFileName].Add(record.Record);
+                        }
+                        while (CaptureQueue.TryDequeue(out record));
 
-                        DirectoryInfo dir = new DirectoryInfo(CapturePath);
-                        if (!dir.Exists) { dir.Create(); }
-                        string fn = CapturePath + Path.DirectorySeparatorChar + CurrentTime.ToString("yyyy_MM_dd") + ".txt";
+                        foreach (KeyValuePair<string, List<string>> capture in tmsg)
+                        {
+                            string CapturePath = GetCapturePath(CurrentTime, capture.Key);
 
-                        List<string> tmsg = new List<string>();
-                        tmsg.Add(record.Record);
+                            DirectoryInfo dir = new DirectoryInfo(CapturePath);
+                            if (!dir.Exists) { dir.Create(); }
+                            string fn = CapturePath + Path.DirectorySeparatorChar + CurrentTime.ToString("yyyy_MM_dd") + ".txt";
 
-                        while (CaptureQueue.TryDequeue(out record)) { tmsg.Add(record.Record); }
-
-                        tDiskWriter.DoAppendListStrings(tmsg, fn);
+                            tDiskWriter.DoAppendListStrings(capture.Value, fn);
+                        }
                     }
                 }
                 catch

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ namespace TagTracker.Tests
 		/// <summary>
 		/// Adds an IS1001 reader that does not connect, and starts its ReaderClass.
 		/// </summary>
-		static ReaderClass AddReader(MainForm AForm, string ALocation)
+		internal static ReaderClass AddReader(MainForm AForm, string ALocation)
 		{
 			DataSetReaders AReaders = TestApp.Field<DataSetReaders>(AForm, "dataSetReaders");
 			DataSetReaders.DataTableReadersRow ARow = AReaders.DataTableReaders.NewDataTableReadersRow();
@@ -118,6 +119,94 @@ namespace TagTracker.Tests
 					Assert.Equal("Total Unique Tag IDs: 4", AAnalysis.labelTotal.Text);
 					Assert.Equal("Detection Efficiency Analysis", AAnalysis.Text);
 				}
+			}
+			finally
+			{
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
+		/// Clear All asks first: No keeps the records in the three grids; Yes empties the grids and
+		/// each reader's records and unique tags.
+		/// </summary>
+		[Fact]
+		public void ClearAllAskedFirstEmptiesGridsAndReaders()
+		{
+			TestApp.UseNewDataFolder();
+			MainForm AForm = TestApp.StartBehindLicence();
+			try
+			{
+				ReaderClass AReader1 = AddReader(AForm, "Upstream");
+				ReaderClass AReader2 = AddReader(AForm, "Downstream");
+				Feed(AForm, AReader1, "3D6.000000000A", "3D6.000000000B");
+				Feed(AForm, AReader2, "3D6.000000000B", "3D6.000000000C");
+				TestApp.SelectReader(AForm, AReader1.ReaderIndex);
+				TestApp.Call(AForm, "DoSystemTimerTick");
+				var AGrids = new[] { "DataGridViewClassRecordsInterrogation", "DataGridViewClassRecordsRawTags", "DataGridViewClassRecordsReader" }.Select(x => Grid(AForm, x)).ToList();
+				Assert.Equal(new[] { 3, 4, 2 }, AGrids.Select(x => x.GetRecords().Count));
+
+				string AQuestion = null;
+				TestApp.DoAnswering(() => TestApp.Call(AForm, "buttonClearAll_Click", AForm, EventArgs.Empty), ABox => AQuestion = TestApp.ClickMessageBox(ABox, "No"));
+				Assert.Equal("Clear all collected data?", AQuestion);
+				TestApp.Call(AForm, "DoSystemTimerTick");
+				Assert.Equal(new[] { 3, 4, 2 }, AGrids.Select(x => x.GetRecords().Count));
+
+				TestApp.DoAnswering(() => TestApp.Call(AForm, "buttonClearAll_Click", AForm, EventArgs.Empty), ABox => TestApp.ClickMessageBox(ABox, "Yes"));
+				TestApp.Call(AForm, "DoSystemTimerTick");
+				Assert.All(AGrids, x => Assert.Empty(x.GetRecords()));
+				foreach (ReaderClass AReaderClass in new[] { AReader1, AReader2 })
+				{
+					Assert.Empty(AReaderClass.Records.dataSetRecords.DataTableRecords);
+					Assert.Empty(AReaderClass.Records.dataSetUniqueTags.DataTableRecords);
+				}
+			}
+			finally
+			{
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
+		/// Both CSV exports of the All Readers - Unique tab, through its buttons and the save
+		/// dialog: one "tag,time" line per grid record, or a header and every column. With no
+		/// records no dialog opens and "No records to export." is shown.
+		/// </summary>
+		[Fact]
+		public void CsvExportsWriteTheGridsRecords()
+		{
+			TestApp.UseNewDataFolder();
+			MainForm AForm = TestApp.StartBehindLicence();
+			try
+			{
+				string AFolder = TestApp.NewFolder();
+				List<string> AAnswers = new List<string>();
+				Action<string, string> DoExport = (AHandler, AFileName) => TestApp.DoAnswering(
+					() => TestApp.Call(AForm, AHandler, AForm, EventArgs.Empty),
+					ADialog =>
+					{
+						if (ADialog.GetType().Name == "MessageBoxForm") AAnswers.Add(TestApp.ClickMessageBox(ADialog, "OK"));
+						else TestApp.SaveAs(ADialog, Path.Combine(AFolder, AFileName));
+					});
+
+				DoExport("buttonExportCSVAllReadersUnique_Click", "none.csv");
+				Assert.Equal(new[] { "No records to export." }, AAnswers);
+				Assert.Empty(Directory.GetFiles(AFolder));
+
+				ReaderClass AReaderClass = AddReader(AForm, "Dam");
+				Feed(AForm, AReaderClass, "3D6.00000012AB", "3D6.00000012AC", "3D6.00000012AB");
+				TestApp.Call(AForm, "DoSystemTimerTick");
+				var ARecords = Grid(AForm, "DataGridViewClassRecordsInterrogation").GetRecords();
+				Assert.Equal(2, ARecords.Count);
+
+				DoExport("buttonExportCSVAllReadersUnique_Click", "tags.csv");
+				Assert.Equal(ARecords.Select(x => x.RecordStr + "," + new DateTime(x.Time).ToString("G")), File.ReadAllLines(Path.Combine(AFolder, "tags.csv")));
+
+				DoExport("buttonExportCSVAllColumnsAllReadersUnique_Click", "all.csv");
+				Assert.Equal(new[] { "Received Date/Time,Reader Date/Time,Reader ID,Antenna ID,Record Type,Tag ID" }.Concat(
+				             ARecords.Select((x, i) => new DateTime(x.Time).ToString("G") + "," + new DateTime(2024, 3, 15, 10, 20, 30 + i).ToString("G") + ",01,00,Tag," + x.RecordStr)),
+				             File.ReadAllLines(Path.Combine(AFolder, "all.csv")));
+				Assert.Single(AAnswers);
 			}
 			finally
 			{

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -56,6 +58,66 @@ namespace TagTracker.Tests
 			Call(AForm, "DoStartAppAfterLicense");
 			Field<Timer>(AForm, "timerSystem").Stop();
 			return AForm;
+		}
+
+		/// <summary>
+		/// Runs AAction while a timer hands each modal form that opens to AAnswer once, the way a
+		/// user answers a dialog.
+		/// </summary>
+		public static void DoAnswering(Action AAction, Action<Form> AAnswer)
+		{
+			List<Form> AAnswered = new List<Form>();
+			using (Timer ATimer = new Timer())
+			{
+				ATimer.Interval = 100;
+				ATimer.Tick += (sender, e) =>
+				{
+					foreach (Form AForm in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal && !AAnswered.Contains(x)).ToList())
+					{
+						AAnswered.Add(AForm);
+						AAnswer(AForm);
+					}
+				};
+				ATimer.Start();
+				AAction();
+				ATimer.Stop();
+			}
+		}
+
+		/// <summary>
+		/// Clicks the message box's button AButton ("Yes", "No", "OK") and returns its message.
+		/// Under Mono a message box is a form of its own.
+		/// </summary>
+		public static string ClickMessageBox(Form ABox, string AButton)
+		{
+			string AMessage = Field<string>(ABox, "msgbox_text");
+			Field<Button[]>(ABox, "buttons").First(x => (x != null) && (x.Text == AButton)).PerformClick();
+			return AMessage;
+		}
+
+		/// <summary>
+		/// Types AFileName into a save dialog's file name box and clicks Save.
+		/// </summary>
+		public static void SaveAs(Form ADialog, string AFileName)
+		{
+			List<Control> AControls = new List<Control>();
+			for (int i = 0; i <= AControls.Count; i++)
+			{
+				AControls.AddRange((i == 0 ? ADialog : AControls[i - 1]).Controls.Cast<Control>());
+			}
+			AControls.OfType<ComboBox>().First(x => (x.GetType() == typeof(ComboBox)) && (x.Text.Length == 0)).Text = AFileName;
+			AControls.OfType<Button>().First(x => x.Text == "Save").PerformClick();
+		}
+
+		/// <summary>
+		/// Selects the reader's row in the readers list, as a click on it does.
+		/// </summary>
+		public static void SelectReader(MainForm AForm, int AReaderIndex)
+		{
+			foreach (DataGridViewRow AGridRow in Field<DataGridView>(AForm, "dataGridViewReaders").Rows)
+			{
+				AGridRow.Selected = ((DataSetReaders.DataTableReadersRow)((System.Data.DataRowView)AGridRow.DataBoundItem).Row).Index == AReaderIndex;
+			}
 		}
 
 		/// <summary>
