@@ -148,10 +148,108 @@ namespace TagTracker.Tests
 		}
 
 		/// <summary>
-		/// Adds a TCP reader row for the listener, as the reader dialog saves one, and starts its
-		/// ReaderClass.
+		/// A line typed into a connected reader's Communications box goes to the reader, ended by CR.
+		/// The keys are raised on the box's list as WinForms raises them: KeyDown, then KeyPress.
 		/// </summary>
-		static ReaderClass StartTcpReader(MainForm AForm, DataSetReaders.DataTableReadersRow ARow, int AModel, TcpListener AListener)
+		[Fact]
+		public void LineTypedInCommunicationsBoxReachesReader()
+		{
+			WithConnectedReader(3, null, (AForm, AReaderClass, ARow, AClient) =>
+			{
+				// The connection check comes first; the next one is 10 s later.
+				Assert.Equal(CheckRequest(3), Receive(AForm, AClient, 3));
+
+				ListBox AListBox = TestApp.Field<ListBox>(AReaderClass.TrafBox, "listBoxTraffic");
+				foreach (char C in "ver\r")
+				{
+					// Letters and CR have the key code of their character (Keys.V, Keys.Enter).
+					TestApp.Call(AListBox, "OnKeyDown", new KeyEventArgs((Keys)char.ToUpperInvariant(C)));
+					TestApp.Call(AListBox, "OnKeyPress", new KeyPressEventArgs(C));
+				}
+				Assert.Equal(Encoding.ASCII.GetBytes("ver\r"), Receive(AForm, AClient, 4));
+			});
+		}
+
+		/// <summary>
+		/// A reader row with a TCP password answers the reader's "Password ? " prompt with the
+		/// password and CR, before it sends the connection check.
+		/// </summary>
+		[Fact]
+		public void PasswordAnswersPromptBeforeCheck()
+		{
+			WithConnectedReader(3, x => { x.IsTCPPassword = true; x.TCPPassword = "fish42"; }, (AForm, AReaderClass, ARow, AClient) =>
+			{
+				byte[] APrompt = Encoding.ASCII.GetBytes("Password ? ");
+				AClient.GetStream().Write(APrompt, 0, APrompt.Length);
+				Assert.Equal(Encoding.ASCII.GetBytes("fish42\rtc\r"), Receive(AForm, AClient, 10));
+			});
+		}
+
+		/// <summary>
+		/// An FS2020 row set to the BPA protocol sends its connection check as a BPA frame to its
+		/// reader ID; a BPA text answer ending in the reader's date makes it collect, and a tag line
+		/// in a following frame reaches the reader's unique tags.
+		/// </summary>
+		[Fact]
+		public void BPAReaderChecksAndCollectsInFrames()
+		{
+			WithConnectedReader(2, x => { x.F_BPAProtocol = true; x.ReaderID = 5; }, (AForm, AReaderClass, ARow, AClient) =>
+			{
+				Assert.Equal(BPAFrame(5, "rdt"), Receive(AForm, AClient, 12));
+
+				// The answer is 48 characters, the date from 38 on.
+				string ADate = DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+				byte[] AAnswer = BPAFrame(5, "Reader time " + DateTime.Now.ToString("HH:mm:ss").PadRight(26) + ADate);
+				AClient.GetStream().Write(AAnswer, 0, AAnswer.Length);
+				PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
+				Assert.Equal("Connected, collecting data", ARow.ReaderStatus);
+
+				byte[] ATagLine = BPAFrame(5, "TAG: 01 12/14/2025 10:15:01.000 3D6.00174A5B01");
+				AClient.GetStream().Write(ATagLine, 0, ATagLine.Length);
+				ulong ATagID = (0x3D6ul << 40) + 0x00174A5B01ul;
+				DataSetRecords.DataTableRecordsDataTable ATags = AReaderClass.Records.dataSetUniqueTags.DataTableRecords;
+				PumpUntil(AForm, () => ATags.Any(x => x.TagID == ATagID));
+				Assert.Contains(ATags, x => x.TagID == ATagID);
+			});
+		}
+
+		/// <summary>
+		/// Starts a TCP reader of AModel at a listener of the test's own (ASetUp adds to its row),
+		/// starts interrogation, accepts the reader's connection and runs ABody with it; then closes
+		/// the connection and the listener, removes the row (not stored with the readers) and closes
+		/// the form.
+		/// </summary>
+		static void WithConnectedReader(int AModel, Action<DataSetReaders.DataTableReadersRow> ASetUp, Action<MainForm, ReaderClass, DataSetReaders.DataTableReadersRow, TcpClient> ABody)
+		{
+			TcpListener AListener = new TcpListener(IPAddress.Loopback, 0);
+			AListener.Start();
+			TcpClient AClient = null;
+			MainForm AForm = TestApp.StartBehindLicence();
+			DataSetReaders ADataSet = TestApp.Field<DataSetReaders>(AForm, "dataSetReaders");
+			DataSetReaders.DataTableReadersRow ARow = ADataSet.DataTableReaders.NewDataTableReadersRow();
+			try
+			{
+				ReaderClass AReaderClass = StartTcpReader(AForm, ARow, AModel, AListener, ASetUp);
+				TestApp.Call(AForm, "DoSetInterrogationActive", true);
+				PumpUntil(AForm, () => AListener.Pending());
+				Assert.True(AListener.Pending(), "The reader did not connect to the listener");
+				AClient = AListener.AcceptTcpClient();
+				ABody(AForm, AReaderClass, ARow, AClient);
+			}
+			finally
+			{
+				if (AClient != null) AClient.Close();
+				AListener.Stop();
+				if (ARow.RowState != System.Data.DataRowState.Detached) ADataSet.DataTableReaders.Rows.Remove(ARow);
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
+		/// Adds a TCP reader row for the listener, as the reader dialog saves one, and starts its
+		/// ReaderClass. ASetUp sets what the test's row adds, before the ReaderClass copies it.
+		/// </summary>
+		static ReaderClass StartTcpReader(MainForm AForm, DataSetReaders.DataTableReadersRow ARow, int AModel, TcpListener AListener, Action<DataSetReaders.DataTableReadersRow> ASetUp = null)
 		{
 			ARow.ReaderModel = AModel;
 			ARow.ReaderLocation = "Interrogation TCP test";
@@ -166,9 +264,24 @@ namespace TagTracker.Tests
 			ARow.ConnectionString = "IP " + ARow.TCPAddress + ":" + ARow.TCPPort.ToString();
 			ARow.F_ConnectToReader = false;
 			ARow.F_CollectFromReader = false;
+			if (ASetUp != null) ASetUp(ARow);
 			TestApp.Field<DataSetReaders>(AForm, "dataSetReaders").DataTableReaders.AddDataTableReadersRow(ARow);
 			TestApp.Call(AForm, "Readers_StartReaderClass", ARow);
 			return AForm.ReaderClasses.Single(x => x.ReaderIndex == ARow.Index);
+		}
+
+		/// <summary>
+		/// The next ACount bytes from the reader, or fewer if they do not come in 15 s.
+		/// </summary>
+		static byte[] Receive(MainForm AForm, TcpClient AClient, int ACount)
+		{
+			List<byte> ABytes = new List<byte>();
+			PumpUntil(AForm, () =>
+			{
+				while ((ABytes.Count < ACount) && AClient.GetStream().DataAvailable) ABytes.Add((byte)AClient.GetStream().ReadByte());
+				return ABytes.Count == ACount;
+			});
+			return ABytes.ToArray();
 		}
 
 		/// <summary>
@@ -184,6 +297,19 @@ namespace TagTracker.Tests
 				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+		}
+
+		/// <summary>
+		/// A BPA text frame: 01, type 03, the payload length high byte first, the reader ID, the
+		/// payload, its CRC-16 high byte first, 00, 04.
+		/// </summary>
+		static byte[] BPAFrame(byte AReaderID, string APayload)
+		{
+			byte[] APayloadBytes = Encoding.ASCII.GetBytes(APayload);
+			ushort ACRC = 0;
+			foreach (byte B in APayloadBytes) ACRC = tCRC16.CalcByte(ACRC, B);
+			return new byte[] { 0x01, 0x03, (byte)(APayloadBytes.Length >> 8), (byte)APayloadBytes.Length, AReaderID }
+				.Concat(APayloadBytes).Concat(new byte[] { (byte)(ACRC >> 8), (byte)ACRC, 0x00, 0x04 }).ToArray();
 		}
 
 		static byte[] CheckRequest(int AModel)
