@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,13 +38,13 @@ namespace TagTracker.Tests
 				int ARecordsBefore = AReaderClass.Records.dataSetRecords.DataTableRecords.Count;
 
 				TestApp.Call(AForm, "DoSetInterrogationActive", true);
-				PumpUntil(AForm, () => AListener.Pending());
+				TestApp.PumpUntil(AForm, () => AListener.Pending());
 				Assert.True(AListener.Pending(), "The reader did not connect to the listener");
 				AClient = AListener.AcceptTcpClient();
 				NetworkStream AStream = AClient.GetStream();
 
 				List<byte> ARequest = new List<byte>();
-				PumpUntil(AForm, () =>
+				TestApp.PumpUntil(AForm, () =>
 				{
 					while (AStream.DataAvailable) ARequest.Add((byte)AStream.ReadByte());
 					return ARequest.Contains(0x0D);
@@ -66,7 +65,7 @@ namespace TagTracker.Tests
 				                                AInterrogationTags.DataTableRecords.Any(x => x.TagID == ATagID2);
 				string ALogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
 				Func<bool> F_ErrorLogged = () => File.Exists(ALogFile) && File.ReadAllText(ALogFile).Contains("Error parsing record from [" + ARow.Index.ToString() + "] ");
-				PumpUntil(AForm, () => F_TagsListed() && F_ErrorLogged());
+				TestApp.PumpUntil(AForm, () => F_TagsListed() && F_ErrorLogged());
 				Assert.True(F_TagsListed(), "The two tags are not in the interrogation list");
 				Assert.Equal(ATagsBefore + 2, AInterrogationTags.DataTableRecords.Count);
 				Assert.Equal(new[] { "3D6.00174A5B01", "3DD.003BF1C0A7" },
@@ -78,7 +77,7 @@ namespace TagTracker.Tests
 				// Stop: the reader closes its end. TCPPortClass sets a zero linger time, which may come as a
 				// reset instead of an end of stream (under Mono the read returns 0).
 				TestApp.Call(AForm, "DoSetInterrogationActive", false);
-				PumpUntil(AForm, () =>
+				TestApp.PumpUntil(AForm, () =>
 				{
 					if (!AClient.Client.Poll(0, SelectMode.SelectRead)) return false;
 					if (AClient.Available == 0) return true;
@@ -125,16 +124,16 @@ namespace TagTracker.Tests
 			{
 				StartTcpReader(AForm, ARow, 3, AListener);
 				TestApp.Call(AForm, "DoSetInterrogationActive", true);
-				PumpUntil(AForm, () => AListener.Pending());
+				TestApp.PumpUntil(AForm, () => AListener.Pending());
 				TcpClient AClient = AListener.AcceptTcpClient();
-				PumpUntil(AForm, () => AClient.Available > 0);
+				TestApp.PumpUntil(AForm, () => AClient.Available > 0);
 				byte[] AAnswer = CheckAnswer(3);
 				AClient.GetStream().Write(AAnswer, 0, AAnswer.Length);
-				PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
+				TestApp.PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
 				Assert.Equal("Connected, collecting data", ARow.ReaderStatus);
 
 				AClient.Close();
-				PumpUntil(AForm, () => AListener.Pending());
+				TestApp.PumpUntil(AForm, () => AListener.Pending());
 				Assert.True(AListener.Pending(), "The reader did not connect again");
 				AListener.AcceptTcpClient().Close();
 				TestApp.Call(AForm, "DoSetInterrogationActive", false);
@@ -201,14 +200,14 @@ namespace TagTracker.Tests
 				string ADate = DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				byte[] AAnswer = BPAFrame(5, "Reader time " + DateTime.Now.ToString("HH:mm:ss").PadRight(26) + ADate);
 				AClient.GetStream().Write(AAnswer, 0, AAnswer.Length);
-				PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
+				TestApp.PumpUntil(AForm, () => ARow.ReaderStatus == "Connected, collecting data");
 				Assert.Equal("Connected, collecting data", ARow.ReaderStatus);
 
 				byte[] ATagLine = BPAFrame(5, "TAG: 01 12/14/2025 10:15:01.000 3D6.00174A5B01");
 				AClient.GetStream().Write(ATagLine, 0, ATagLine.Length);
 				ulong ATagID = (0x3D6ul << 40) + 0x00174A5B01ul;
 				DataSetRecords.DataTableRecordsDataTable ATags = AReaderClass.Records.dataSetUniqueTags.DataTableRecords;
-				PumpUntil(AForm, () => ATags.Any(x => x.TagID == ATagID));
+				TestApp.PumpUntil(AForm, () => ATags.Any(x => x.TagID == ATagID));
 				Assert.Contains(ATags, x => x.TagID == ATagID);
 			});
 		}
@@ -231,7 +230,7 @@ namespace TagTracker.Tests
 			{
 				ReaderClass AReaderClass = StartTcpReader(AForm, ARow, AModel, AListener, ASetUp);
 				TestApp.Call(AForm, "DoSetInterrogationActive", true);
-				PumpUntil(AForm, () => AListener.Pending());
+				TestApp.PumpUntil(AForm, () => AListener.Pending());
 				Assert.True(AListener.Pending(), "The reader did not connect to the listener");
 				AClient = AListener.AcceptTcpClient();
 				ABody(AForm, AReaderClass, ARow, AClient);
@@ -276,27 +275,12 @@ namespace TagTracker.Tests
 		static byte[] Receive(MainForm AForm, TcpClient AClient, int ACount)
 		{
 			List<byte> ABytes = new List<byte>();
-			PumpUntil(AForm, () =>
+			TestApp.PumpUntil(AForm, () =>
 			{
 				while ((ABytes.Count < ACount) && AClient.GetStream().DataAvailable) ABytes.Add((byte)AClient.GetStream().ReadByte());
 				return ABytes.Count == ACount;
 			});
 			return ABytes.ToArray();
-		}
-
-		/// <summary>
-		/// Runs the form's timer work and its message loop (the reader thread reaches the form through
-		/// Invoke) until the condition holds, for 15 s at most.
-		/// </summary>
-		static void PumpUntil(MainForm AForm, Func<bool> ACondition)
-		{
-			DateTime ADeadline = DateTime.Now.AddSeconds(15);
-			while (!ACondition() && (DateTime.Now < ADeadline))
-			{
-				TestApp.Call(AForm, "DoSystemTimerTick");
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
 		}
 
 		/// <summary>

@@ -20,24 +20,14 @@ namespace TagTracker.Tests
 		static string DoWithMessageBoxesClosed(Action AAction)
 		{
 			string ACaption = null;
-			using (Timer ATimer = new Timer())
+			TestApp.DoAnswering(AAction, AForm =>
 			{
-				ATimer.Interval = 200;
-				ATimer.Tick += (sender, e) =>
+				if (AForm.GetType().Name == "MessageBoxForm")
 				{
-					foreach (Form AForm in Application.OpenForms.Cast<Form>().ToList())
-					{
-						if (AForm.GetType().Name == "MessageBoxForm")
-						{
-							ACaption = AForm.Text;
-							AForm.Close();
-						}
-					}
-				};
-				ATimer.Start();
-				AAction();
-				ATimer.Stop();
-			}
+					ACaption = AForm.Text;
+					AForm.Close();
+				}
+			});
 			return ACaption;
 		}
 

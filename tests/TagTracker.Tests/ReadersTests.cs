@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,12 +84,7 @@ namespace TagTracker.Tests
 				Assert.True(AReaderClass.IsAlive());
 
 				Click(AForm, "buttonDeleteReader_Click", ABox => TestApp.ClickMessageBox(ABox, "Yes"));
-				DateTime ADeadline = DateTime.Now.AddSeconds(10);
-				while ((ADataSet.DataTableReaders.Rows.Count > 0) && (DateTime.Now < ADeadline))
-				{
-					Thread.Sleep(50);
-					TestApp.Call(AForm, "DoSystemTimerTick");
-				}
+				TestApp.PumpUntil(AForm, () => ADataSet.DataTableReaders.Rows.Count == 0);
 				Assert.Empty(ADataSet.DataTableReaders);
 				Assert.Empty(AForm.ReaderClasses);
 				RecordClass AStored = new RecordClass(AForm);

@@ -61,6 +61,21 @@ namespace TagTracker.Tests
 		}
 
 		/// <summary>
+		/// Runs the form's timer work and its message loop (the reader thread reaches the form through
+		/// Invoke) until the condition holds, for 15 s at most.
+		/// </summary>
+		public static void PumpUntil(MainForm AForm, Func<bool> ACondition)
+		{
+			DateTime ADeadline = DateTime.Now.AddSeconds(15);
+			while (!ACondition() && (DateTime.Now < ADeadline))
+			{
+				Call(AForm, "DoSystemTimerTick");
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>
 		/// Runs AAction while a timer hands each modal form that opens to AAnswer once, the way a
 		/// user answers a dialog.
 		/// </summary>
