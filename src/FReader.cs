@@ -242,6 +242,7 @@ namespace TagTracker
                 textBoxReaderControlSerial.Text = R.PresentSerialName;
                 DoUpdateControls();
             }
+            R.Dispose();
         }
 
         private void ReaderControlChangeEvent(object sender, EventArgs e)

@@ -198,8 +198,6 @@ namespace TagTracker
           {
             int ATag = (int)treeViewDevices.SelectedNode.Tag;
 
-            DoShowDevice(ATag);
-
             if((ATag >= 0) && (ATag < Lantronix.DeviceListCount))
             {
               DoShowDevice(ATag);

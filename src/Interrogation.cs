@@ -233,7 +233,7 @@ namespace TagTracker
 
                 //**** File name item #1
                 int FileName1 = MinDateTime.Year;
-                while (FileName1 > 100) FileName1 -= 100;
+                while (FileName1 >= 100) FileName1 -= 100;
                 // Two-digit year, e.g. 2023 gives "23".
                 string Str1 = FileName1.ToString("D2");
 
@@ -299,7 +299,7 @@ namespace TagTracker
                     DataSetRecords.DataTableRecordsRow Row = ARecordsList[i];
                     // Row.Time holds ticks. Reader and antenna IDs are written as two-digit hex,
                     // e.g. 10 becomes "0A".
-                    string s1 = "| 01 " + new DateTime(Row.Time).ToString("MM/dd/yy HH:mm:ss") + " " + Row.RecordStr + " " + Row.ReaderID.ToString("X2") + " " + Row.AntennaID.ToString("X2");
+                    string s1 = "| 01 " + new DateTime(Row.Time).ToString("MM/dd/yy HH:mm:ss", CultureInfo.InvariantCulture) + " " + Row.RecordStr + " " + Row.ReaderID.ToString("X2") + " " + Row.AntennaID.ToString("X2");
                     IntRecordsStrings.Add(s1);
                 }
                 File.AppendAllLines(InIntFilePath, IntRecordsStrings);

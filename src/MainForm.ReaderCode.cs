@@ -112,6 +112,7 @@ namespace TagTracker
         Readers_StartReaderClass(AReaderForm.ReadersRow);
         Readers_Store();
       }
+      AReaderForm.Dispose();
     }
     /// <summary>
     /// FReader edits the row in place. On OK the running ReaderClass gets the row and a reconnect
@@ -146,6 +147,7 @@ namespace TagTracker
 				dataTableReadersBindingSource.ResetCurrentItem();
         Readers_Store();
       }
+      AReaderForm.Dispose();
     }
     /// <summary>
     /// Only marks and stops the reader. An index with no ReaderClass does nothing.

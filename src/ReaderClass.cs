@@ -129,6 +129,7 @@ namespace TagTracker
         public void DoStop()
         {
             cts.Cancel();
+            USBDevice.AvailableDevices -= USBDevice_AvailableDevices;
             Records.Records_Store(this.ReadersRow.Index);
         }
         public bool IsAlive()
@@ -148,11 +149,12 @@ namespace TagTracker
         }
         private void USBDevice_AvailableDevices(HPRDeviceInfo[] devices)
         {
-            this.usbs.Clear();
-            this.usbs.AddRange(devices);
+            // A new list, so the reader thread never sees one half filled.
+            this.usbs = new List<HPRDeviceInfo>(devices);
             if (this.F_HPRConnected)
             {
-                DoStop();
+                // The reader thread closes the device and connects again.
+                this.F_ReconnectReq = true;
             }
         }
         public void DoUpdateReadersRow(DataSetReaders.DataTableReadersRow AReadersRow)
@@ -260,7 +262,7 @@ namespace TagTracker
                                             }
                                             else
                                             {
-                                                DoStop();
+                                                DoStopHPR();
                                                 this.LogsQueue.Enqueue("Failed to open port: " + this.ReadersRow.SerialPort);
                                                 ReaderThreadState = 0;
                                                 break;
@@ -270,7 +272,7 @@ namespace TagTracker
                                 }
                                 catch
                                 {
-                                    DoStop();
+                                    DoStopHPR();
                                     this.LogsQueue.Enqueue("Failed to open port: " + this.ReadersRow.SerialPort);
                                     ReaderThreadState = 0;
                                     break;

@@ -176,9 +176,8 @@ namespace TagTracker
         public int Read(byte[] ABuffer, int AIndex, int ALength)
         {
             int i = 0;
-            // The loop runs while AIndex + i is below ALength, so ALength acts as an end index
-            // rather than a count; a nonzero AIndex reads fewer bytes.
-            if (F_Opened) { while (AIndex + i < ALength) { if (!SerialPortRec.TryTake(out ABuffer[AIndex + i])) { break; } i++; } }
+            // Up to ALength bytes, stored from AIndex on.
+            if (F_Opened) { while (i < ALength) { if (!SerialPortRec.TryTake(out ABuffer[AIndex + i])) { break; } i++; } }
             return i;
         }
 

@@ -74,7 +74,7 @@ namespace TagTracker {
 				IPEndPoint iPEndPoint = new IPEndPoint(ip_address, port);
 				AStatus = $"Connecting to: {TCPPortParameters.AAddress}:{TCPPortParameters.APort}";
 				//
-				tcp = new TcpClient();
+				tcp = new TcpClient(iPEndPoint.AddressFamily);
 				tcp.Connect(iPEndPoint);
 				if (!tcp.Connected)
 				{
@@ -390,7 +390,7 @@ namespace TagTracker {
 			int n = 0;
 			if (F_Ready)
 			{
-				while (((AIndex + n) < ALength) && (TCPPortRec.TryTake(out ABuffer[AIndex + n])))
+				while ((n < ALength) && (TCPPortRec.TryTake(out ABuffer[AIndex + n])))
 				{
 					n++;
 				}

@@ -553,7 +553,7 @@ namespace TagTracker
             string         FDeviceClass      = String.Empty;
             string         FDevicePorts      = String.Empty;
             StringBuilder  LineInfo          = new StringBuilder();
-            XmlTextReader  XmlInfo           = new XmlTextReader(AInputFileName);
+            using XmlTextReader XmlInfo      = new XmlTextReader(AInputFileName);
             // With no resolver, external entities and DTDs referenced by the file are not fetched.
             XmlInfo.XmlResolver              = null;
 

@@ -41,7 +41,7 @@ namespace TagTracker
         }
         public override int GetHashCode()
         {
-            return c.GetHashCode() + ((t == HPRConnType.COM_PORT) ? 1 : 0);
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(c) + ((t == HPRConnType.COM_PORT) ? 1 : 0);
         }
     }
 

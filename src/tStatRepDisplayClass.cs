@@ -114,15 +114,13 @@ namespace TagTracker
             W += ARecord[AIndex + 1];
             W <<= 8;
             W += ARecord[AIndex + 2];
-            // The sign test checks bit 15, not bit 23, and only the low 15 bits are kept for a
-            // negative value. A 3-byte value at 0x8000 or above loses its upper byte: 0x018000
-            // gives 0, and 0x010005 gives 65541. Keep this in mind before feeding it values over
-            // 32767.
-            if ((W & 0x8000) == 0)
+            // Sign-magnitude, as in SignedWord_ToDecimal: bit 23 is the sign and the low 23 bits are
+            // the size, so 0x800005 gives -5 and 0x018000 gives 98304.
+            if ((W & 0x800000) == 0)
             {
                 return W; // pos number
             }
-            W &= 0x7FFF;
+            W &= 0x7FFFFF;
             return decimal.Zero - W; // neg number
         }
         //

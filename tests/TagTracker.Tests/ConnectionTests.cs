@@ -56,6 +56,48 @@ namespace TagTracker.Tests
 		}
 
 		/// <summary>
+		/// A native HPR reader whose device is listed but cannot be opened (there is no HID API here)
+		/// logs the failure and tries again, rather than ending its thread.
+		/// </summary>
+		[Fact]
+		public void UnopenedHPRDeviceIsTriedAgain()
+		{
+			MainForm AForm = TestApp.StartBehindLicence();
+			DataSetReaders ADataSet = TestApp.Field<DataSetReaders>(AForm, "dataSetReaders");
+			DataSetReaders.DataTableReadersRow ARow = ADataSet.DataTableReaders.NewDataTableReadersRow();
+			try
+			{
+				ARow.ReaderModel = (int)tReader.ReaderType.HPR;
+				ARow.ReaderLocation = "Connection test";
+				ARow.IsSerial = true;
+				ARow.IsTCP = false;
+				ARow.SerialPort = "HPR Retry Reader";
+				ARow.F_NativeHPR = true;
+				ARow.F_ConnectToReader = false;
+				ADataSet.DataTableReaders.AddDataTableReadersRow(ARow);
+				TestApp.Call(AForm, "Readers_StartReaderClass", ARow);
+				ReaderClass AReaderClass = AForm.ReaderClasses.Single(x => x.ReaderIndex == ARow.Index);
+				TestApp.Call(AReaderClass, "USBDevice_AvailableDevices", (object)new[] { new HPRDeviceInfo(@"\\?\hid#vid_0001&pid_0001#9", "HPR Retry Reader", HPRDeviceInfo.HPRConnType.USB_HID) });
+
+				TestApp.Call(AForm, "DoSetInterrogationActive", true);
+				string ALogFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
+				Func<int> AFailures = () => System.IO.File.Exists(ALogFile) ? System.IO.File.ReadAllLines(ALogFile).Count(x => x.EndsWith("Failed to open port: HPR Retry Reader")) : 0;
+				TestApp.PumpUntil(AForm, () => AFailures() >= 2);
+				Assert.True(AFailures() >= 2, "The reader did not try the device again");
+				Assert.True(AReaderClass.IsAlive());
+				TestApp.Call(AForm, "DoSetInterrogationActive", false);
+			}
+			finally
+			{
+				if (ARow.RowState != System.Data.DataRowState.Detached)
+				{
+					ADataSet.DataTableReaders.Rows.Remove(ARow);
+				}
+				TestApp.Close(AForm);
+			}
+		}
+
+		/// <summary>
 		/// Two devices reported (from another thread) while the chooser is open are listed; the one
 		/// chosen is saved as a native HPR connection.
 		/// </summary>

@@ -213,14 +213,24 @@ namespace TagTracker.Tests
 		}
 
 		/// <summary>
+		/// A reader at an IPv6 address connects and sends its connection check.
+		/// </summary>
+		[Fact]
+		public void ReaderAtIPv6AddressConnects()
+		{
+			WithConnectedReader(3, x => x.TCPAddress = "::1", (AForm, AReaderClass, ARow, AClient) =>
+				Assert.Equal(CheckRequest(3), Receive(AForm, AClient, 3)), IPAddress.IPv6Loopback);
+		}
+
+		/// <summary>
 		/// Starts a TCP reader of AModel at a listener of the test's own (ASetUp adds to its row),
 		/// starts interrogation, accepts the reader's connection and runs ABody with it; then closes
 		/// the connection and the listener, removes the row (not stored with the readers) and closes
-		/// the form.
+		/// the form. The listener is on AAddress, 127.0.0.1 without it.
 		/// </summary>
-		static void WithConnectedReader(int AModel, Action<DataSetReaders.DataTableReadersRow> ASetUp, Action<MainForm, ReaderClass, DataSetReaders.DataTableReadersRow, TcpClient> ABody)
+		static void WithConnectedReader(int AModel, Action<DataSetReaders.DataTableReadersRow> ASetUp, Action<MainForm, ReaderClass, DataSetReaders.DataTableReadersRow, TcpClient> ABody, IPAddress AAddress = null)
 		{
-			TcpListener AListener = new TcpListener(IPAddress.Loopback, 0);
+			TcpListener AListener = new TcpListener(AAddress ?? IPAddress.Loopback, 0);
 			AListener.Start();
 			TcpClient AClient = null;
 			MainForm AForm = TestApp.StartBehindLicence();

@@ -49,6 +49,19 @@ namespace TagTracker.Tests
 
 			Assert.True(AClass.DoCreateIntFile(ASite, GetRecords("3D9.1C2D3E4F5A"), "TagTracker", AFolder, false));
 			Assert.Equal(ASite + "26045.00B", Path.GetFileName(AClass.InterrogationFilePath));
+
+			// A culture whose date separator is not a slash still gets slashes in the record dates.
+			System.Globalization.CultureInfo ACulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.True(AClass.DoCreateIntFile(ASite, GetRecords("3D9.1C2D3E4F5A"), "TagTracker", AFolder, false));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = ACulture;
+			}
+			Assert.Equal("| 01 02/14/26 09:30:00 3D9.1C2D3E4F5A 0A 01", File.ReadAllLines(AClass.InterrogationFilePath)[4]);
 		}
 
 		[Fact]
