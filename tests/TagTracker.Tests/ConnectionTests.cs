@@ -80,7 +80,7 @@ namespace TagTracker.Tests
 				TestApp.Call(AReaderClass, "USBDevice_AvailableDevices", (object)new[] { new HPRDeviceInfo(@"\\?\hid#vid_0001&pid_0001#9", "HPR Retry Reader", HPRDeviceInfo.HPRConnType.USB_HID) });
 
 				TestApp.Call(AForm, "DoSetInterrogationActive", true);
-				string ALogFile = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
+				string ALogFile = TestApp.LogFile();
 				Func<int> AFailures = () => System.IO.File.Exists(ALogFile) ? System.IO.File.ReadAllLines(ALogFile).Count(x => x.EndsWith("Failed to open port: HPR Retry Reader")) : 0;
 				TestApp.PumpUntil(AForm, () => AFailures() >= 2);
 				Assert.True(AFailures() >= 2, "The reader did not try the device again");

@@ -63,7 +63,7 @@ namespace TagTracker.Tests
 				ulong ATagID2 = (0x3DDul << 40) + 0x003BF1C0A7ul;
 				Func<bool> F_TagsListed = () => AInterrogationTags.DataTableRecords.Any(x => x.TagID == ATagID1) &&
 				                                AInterrogationTags.DataTableRecords.Any(x => x.TagID == ATagID2);
-				string ALogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
+				string ALogFile = TestApp.LogFile();
 				Func<bool> F_ErrorLogged = () => File.Exists(ALogFile) && File.ReadAllText(ALogFile).Contains("Error parsing record from [" + ARow.Index.ToString() + "] ");
 				TestApp.PumpUntil(AForm, () => F_TagsListed() && F_ErrorLogged());
 				Assert.True(F_TagsListed(), "The two tags are not in the interrogation list");

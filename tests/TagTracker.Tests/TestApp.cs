@@ -38,6 +38,14 @@ namespace TagTracker.Tests
 		}
 
 		/// <summary>
+		/// Today's log file, where the program's log writer puts it.
+		/// </summary>
+		public static string LogFile()
+		{
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Velnoria", "TagTracker", "Logs", DateTime.Now.Year.ToString(), DateTime.Now.ToString("yyyy_MM_dd") + ".txt");
+		}
+
+		/// <summary>
 		/// Points ApplicationData at a new empty folder, so nothing stored by another test is loaded.
 		/// </summary>
 		public static void UseNewDataFolder()
