@@ -199,10 +199,10 @@ namespace TagTracker
                               (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED_INDEXED);
             panelReaderID.Visible = F_ReaderID;
 
-            bool F_BBProtocol = (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED) ||
+            bool F_BPAProtocol = (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED) ||
                                 (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS2004) ||
                                 (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED_INDEXED);
-            panelBPAProtocol.Visible = F_BBProtocol;
+            panelBPAProtocol.Visible = F_BPAProtocol;
             string BPAProtocolText = "BPA Protocol";
             // For R325 the same checkbox is relabelled, but it still saves to F_BPAProtocol.
             if (comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.MERGED)
@@ -214,35 +214,35 @@ namespace TagTracker
 
         private void buttonReaderControlChooseSerial_Click(object sender, EventArgs e)
         {
-            FConnection R = new FConnection(comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS1002);
+            FConnection AConnectionForm = new FConnection(comboBoxReaderModel.SelectedIndex == (int)tReader.ReaderType.IS1002);
 
-            R.PresentSerialName = textBoxReaderControlSerial.Text;
+            AConnectionForm.PresentSerialName = textBoxReaderControlSerial.Text;
             // The chooser is subscribed only while it is shown, so device reports arriving during
             // selection update it live.
-            HPRConnectionEvent += new HPRAvailableDevices(R.HPRConnectionEvent);
+            HPRConnectionEvent += new HPRAvailableDevices(AConnectionForm.HPRConnectionEvent);
             try
             {
-                R.HPRConnectionEvent(LocalHPRDevicesList.ToArray());
-                R.ShowDialog();
+                AConnectionForm.HPRConnectionEvent(LocalHPRDevicesList.ToArray());
+                AConnectionForm.ShowDialog();
             }
             finally
             {
                 // A new delegate over the same target and method compares equal, so this removes
                 // the one added above, even if ShowDialog throws.
-                HPRConnectionEvent -= new HPRAvailableDevices(R.HPRConnectionEvent);
+                HPRConnectionEvent -= new HPRAvailableDevices(AConnectionForm.HPRConnectionEvent);
             }
 
-            if (R.DialogResult == DialogResult.OK)
+            if (AConnectionForm.DialogResult == DialogResult.OK)
             {
                 // A port counts as native HPR only when it matches the text of a known HPR device;
                 // that hides the speed controls and changes the saved summary.
-                F_HPRPortSelected = LocalHPRDevicesList.Select(x => x.ToString()).Contains(R.PresentSerialPort);
-                ReadersRow.SerialPort = R.PresentSerialPort;
-                ReadersRow.SerialPortFullName = R.PresentSerialName;
-                textBoxReaderControlSerial.Text = R.PresentSerialName;
+                F_HPRPortSelected = LocalHPRDevicesList.Select(x => x.ToString()).Contains(AConnectionForm.PresentSerialPort);
+                ReadersRow.SerialPort = AConnectionForm.PresentSerialPort;
+                ReadersRow.SerialPortFullName = AConnectionForm.PresentSerialName;
+                textBoxReaderControlSerial.Text = AConnectionForm.PresentSerialName;
                 DoUpdateControls();
             }
-            R.Dispose();
+            AConnectionForm.Dispose();
         }
 
         private void ReaderControlChangeEvent(object sender, EventArgs e)
@@ -252,26 +252,26 @@ namespace TagTracker
 
         private void buttonReaderControlSearchLantronix_Click(object sender, EventArgs e)
         {
-            FormDevices R = new FormDevices();
-            R.Lantronix = Lantronix;
+            FormDevices ADevicesForm = new FormDevices();
+            ADevicesForm.Lantronix = Lantronix;
             // Reopens the device dialog until a usable address and port are returned or the user
             // cancels.
             while (true)
             {
-              DialogResult Res = R.ShowDialog(this);
+              DialogResult Res = ADevicesForm.ShowDialog(this);
               // The device dialog may swap or update the shared TLantronix instance, so it is
               // taken back after every pass, including a cancel.
-              Lantronix = R.Lantronix;
+              Lantronix = ADevicesForm.Lantronix;
               if (Res != DialogResult.OK) break;
 
               try
               {
                   // NOTE! The IP address and port number must be valid at this point,
                   // else exception.
-                  string ipAddress = R.ConnectToAddress;
+                  string ipAddress = ADevicesForm.ConnectToAddress;
                   // Throws on a non-numeric port, which shows the message below and reopens the
                   // dialog.
-                  int ipPort = Convert.ToInt32(R.ConnectToPort);
+                  int ipPort = Convert.ToInt32(ADevicesForm.ConnectToPort);
 
                     textBoxReaderControlIPAddress.Text = ipAddress;
                     textBoxReaderControlIPPort.Text = ipPort.ToString();

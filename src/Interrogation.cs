@@ -33,7 +33,7 @@ namespace TagTracker
      
         private List<string> IntHeaderStrings;
         private List<string> IntRecordsStrings;
-        private List<string> IntTaleStrings;
+        private List<string> IntTailStrings;
 
         //==============================
 
@@ -45,7 +45,7 @@ namespace TagTracker
             ExportedRecordsCount = 0;
             IntHeaderStrings = new List<string>();
             IntRecordsStrings = new List<string>();
-            IntTaleStrings = new List<string>();
+            IntTailStrings = new List<string>();
         }
 
         /// <summary>
@@ -130,9 +130,9 @@ namespace TagTracker
                 { dir.Create(); }
 
                 // FileMode.Create truncates, so the previous work state is fully replaced.
-                FileStream fsin = new FileStream(WorkFilePath, FileMode.Create);
+                FileStream fsout = new FileStream(WorkFilePath, FileMode.Create);
                 System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
-                System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(fsin, settings);
+                System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(fsout, settings);
                 
                 try
                 {
@@ -147,7 +147,7 @@ namespace TagTracker
                 finally
                 {
                     xmlWriter.Close();
-                    fsin.Close();
+                    fsout.Close();
                 }
                 return true;
             }
@@ -222,14 +222,14 @@ namespace TagTracker
                 if (WorkClass.LastFileCloseTime.CompareTo(MinDateTime) < 0) MinDateTime = WorkClass.LastFileCloseTime;
 
                 //**** Calculate day of the year,
-                var currentCulture = System.Globalization.DateTimeFormatInfo.CurrentInfo.Calendar;
+                var currentCalendar = System.Globalization.DateTimeFormatInfo.CurrentInfo.Calendar;
                 // Day of year comes from the current culture's calendar. The sequence counter
                 // resets to zero whenever the last file's year or day differs from MinDateTime's.
-                int DayOfYear = currentCulture.GetDayOfYear(MinDateTime);
+                int DayOfYear = currentCalendar.GetDayOfYear(MinDateTime);
 
                 //**** Check file count dependency
                 if (WorkClass.LastFileCreationTime.Year != MinDateTime.Year) WorkClass.LastFileCreationNumber = 0;
-                else if (currentCulture.GetDayOfYear(WorkClass.LastFileCreationTime) != DayOfYear) WorkClass.LastFileCreationNumber = 0;
+                else if (currentCalendar.GetDayOfYear(WorkClass.LastFileCreationTime) != DayOfYear) WorkClass.LastFileCreationNumber = 0;
 
                 //**** File name item #1
                 int FileName1 = MinDateTime.Year;
@@ -241,16 +241,16 @@ namespace TagTracker
                 string Str2 = DayOfYear.ToString("D3");
 
                 //**** File name item #3
-                int TempInt;
-                char TempChar;
+                int SequenceGroup;
+                char SequenceLetter;
                 string Str3;
 
                 // Sequence as a two-digit group plus a letter, 25 letters per group: 0 gives
                 // "00A", 24 gives "00Y", 25 gives "01A", 27 gives "01C".
-                TempInt = WorkClass.LastFileCreationNumber / 25;
-                TempChar = (char)((65 + WorkClass.LastFileCreationNumber) - (TempInt * 25));
+                SequenceGroup = WorkClass.LastFileCreationNumber / 25;
+                SequenceLetter = (char)((65 + WorkClass.LastFileCreationNumber) - (SequenceGroup * 25));
 
-                Str3 = TempInt.ToString("D2") + TempChar.ToString();
+                Str3 = SequenceGroup.ToString("D2") + SequenceLetter.ToString();
 
                 //**** File name assembling
                 string InFileName = ASiteID + Str1 + Str2 + "." + Str3;
@@ -306,12 +306,12 @@ namespace TagTracker
 
                 ExportedRecordsCount = IntRecordsStrings.Count;
 
-                //*** Assembling Tale Strings                
-                IntTaleStrings.Clear();
+                //*** Assembling Tail Strings                
+                IntTailStrings.Clear();
                 // Blank line separates the records from the FILE CLOSED line.
-                IntTaleStrings.Add("");
-                IntTaleStrings.Add("    FILE CLOSED                    : " + FileClosedText.ToUpper());
-                File.AppendAllLines(InIntFilePath, IntTaleStrings);
+                IntTailStrings.Add("");
+                IntTailStrings.Add("    FILE CLOSED                    : " + FileClosedText.ToUpper());
+                File.AppendAllLines(InIntFilePath, IntTailStrings);
 
                 //*** Zipping Int File
                 if (F_ZipFilesEnabled)

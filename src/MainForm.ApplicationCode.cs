@@ -681,7 +681,7 @@ namespace TagTracker
 		/// </summary>
 		private void DoExportRecordsToCSV(List<DataSetRecords.DataTableRecordsRow> ASortedList)
 		{
-			bool F_FilterReaders = false;
+			bool F_Append = false;
 			if (ASortedList.Count > 0)
 			{
 			  string ACaption = "Export To .CSV";
@@ -692,17 +692,17 @@ namespace TagTracker
 			  ASaveFileDialog.CheckFileExists = false;
 			  ASaveFileDialog.AddExtension = true;
 			  ASaveFileDialog.DefaultExt = "csv";
-			  ASaveFileDialog.OverwritePrompt = !F_FilterReaders;
+			  ASaveFileDialog.OverwritePrompt = !F_Append;
 				ASaveFileDialog.Title = ACaption;
 			  if (ASaveFileDialog.ShowDialog() == DialogResult.OK)
 			  {
 			    TextWriter AFileWriter;
 				  try
 				  {
-					  // With F_FilterReaders false the file is overwritten, not appended, and the
+					  // With F_Append false the file is overwritten, not appended, and the
 					  // dialog asks before replacing it. Any open failure is reported as the file
 					  // being in use.
-					  AFileWriter = new StreamWriter(ASaveFileDialog.FileName, F_FilterReaders, System.Text.Encoding.UTF8);
+					  AFileWriter = new StreamWriter(ASaveFileDialog.FileName, F_Append, System.Text.Encoding.UTF8);
 				  }
 				  catch
 				  {
@@ -746,7 +746,7 @@ namespace TagTracker
 		/// </summary>
 		private void DoExportRecordsToCSVAllColumns(List<DataSetRecords.DataTableRecordsRow> ASortedList)
 		{
-			bool F_FilterReaders = false;
+			bool F_Append = false;
 			if (ASortedList.Count > 0)
 			{
 			  string ACaption = "Export To .CSV";
@@ -757,14 +757,14 @@ namespace TagTracker
 			  ASaveFileDialog.CheckFileExists = false;
 			  ASaveFileDialog.AddExtension = true;
 			  ASaveFileDialog.DefaultExt = "csv";
-			  ASaveFileDialog.OverwritePrompt = !F_FilterReaders;
+			  ASaveFileDialog.OverwritePrompt = !F_Append;
 				ASaveFileDialog.Title = ACaption;
 			  if (ASaveFileDialog.ShowDialog() == DialogResult.OK)
 			  {
 			    TextWriter AFileWriter;
 				  try
 				  {
-					  AFileWriter = new StreamWriter(ASaveFileDialog.FileName, F_FilterReaders, System.Text.Encoding.UTF8);
+					  AFileWriter = new StreamWriter(ASaveFileDialog.FileName, F_Append, System.Text.Encoding.UTF8);
 				  }
 				  catch
 				  {

@@ -248,11 +248,11 @@ namespace TagTracker
                             {
                                 try
                                 {
-                                    List<HPRDeviceInfo> List1 = this.usbs.Where(x => x.ToString().Equals(this.ReadersRow.SerialPort)).ToList();
+                                    List<HPRDeviceInfo> AMatchingDevices = this.usbs.Where(x => x.ToString().Equals(this.ReadersRow.SerialPort)).ToList();
 
-                                    if (List1.Count == 1)
+                                    if (AMatchingDevices.Count == 1)
                                     {
-                                        HPRDeviceInfo info = List1[0];
+                                        HPRDeviceInfo info = AMatchingDevices[0];
                                         if (info.Type == HPRDeviceInfo.HPRConnType.USB_HID)
                                         {
                                             this.AHPRDevice = new USBDevice(info);

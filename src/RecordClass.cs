@@ -105,7 +105,7 @@ namespace TagTracker
 
         public DataSetRecords.DataTableRecordsRow ProcessReceivedRecord(string AString, DataSetReaders.DataTableReadersRow AReadersRow)
         {
-            string received;
+            string AErrorString;
 
             try
             {
@@ -114,7 +114,7 @@ namespace TagTracker
                     // Returns null on any parse failure. A failure with empty text from the parser
                     // is dropped silently, which lets partial input wait for more data without
                     // raising an error.
-                    if (ReaderRecordParsingClass.DoParseRecord((tReader.ReaderType)AReadersRow.ReaderModel, AString, out tParsedRecord ParsedRecord, out received))
+                    if (ReaderRecordParsingClass.DoParseRecord((tReader.ReaderType)AReadersRow.ReaderModel, AString, out tParsedRecord ParsedRecord, out AErrorString))
                     {
                         DataSetRecords.DataTableRecordsRow NewRow = dataSetRecords.DataTableRecords.NewDataTableRecordsRow();
 
@@ -162,22 +162,22 @@ namespace TagTracker
                     }
                     else
                     {
-                        if (received.Length > 0)
+                        if (AErrorString.Length > 0)
                         {
-                            received = "Error parsing record from " + Records_GetReaderDescription(AReadersRow) + ": " + received;
-                            ErrorsQueue.Enqueue(received);
-                            LogsQueue.Enqueue(received);
+                            AErrorString = "Error parsing record from " + Records_GetReaderDescription(AReadersRow) + ": " + AErrorString;
+                            ErrorsQueue.Enqueue(AErrorString);
+                            LogsQueue.Enqueue(AErrorString);
                         }
                     }
                 }
             }
             catch (Exception e)
             {
-                received = "Error processing record from " + Records_GetReaderDescription(AReadersRow) + ": " + e.Message;
-                ErrorsQueue.Enqueue(received);
+                AErrorString = "Error processing record from " + Records_GetReaderDescription(AReadersRow) + ": " + e.Message;
+                ErrorsQueue.Enqueue(AErrorString);
                 // Line breaks are removed only for the log copy, so each error stays on one log
                 // line; the error queue keeps the original text.
-                LogsQueue.Enqueue(received.Replace("\r", " ").Replace("\n", " "));
+                LogsQueue.Enqueue(AErrorString.Replace("\r", " ").Replace("\n", " "));
             }
 
             return null;

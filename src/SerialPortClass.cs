@@ -183,10 +183,10 @@ namespace TagTracker
 
         public byte[] GetReceived()
         {
-            byte d;
-            List<byte> id = new List<byte>();
-            while (SerialPortRec.TryTake(out d)) { id.Add(d); }
-            return id.ToArray();
+            byte AByte;
+            List<byte> result = new List<byte>();
+            while (SerialPortRec.TryTake(out AByte)) { result.Add(AByte); }
+            return result.ToArray();
         }
 
         public bool GetReceivedByte(out byte AByte) { return (SerialPortRec.TryTake(out AByte)); }
@@ -228,8 +228,8 @@ namespace TagTracker
 
         public void SendString(string AString)
         {
-            byte[] sbyt = Encoding.UTF8.GetBytes(AString);
-            if (sbyt.Length > 0) { for (int i = 0; i < sbyt.Length; i++) { SerialPortTrmt.TryAdd(sbyt[i]); } }
+            byte[] ABuf = Encoding.UTF8.GetBytes(AString);
+            if (ABuf.Length > 0) { for (int i = 0; i < ABuf.Length; i++) { SerialPortTrmt.TryAdd(ABuf[i]); } }
         }
 
         // USB Device Notification Handler
@@ -243,7 +243,7 @@ namespace TagTracker
             if (PortList.Length > 0)
             {
                 bool F_Found = false;
-                foreach (string limb in PortList) { if (limb.Equals(ASerialPort.PortName)) { F_Found = true;  break; } }
+                foreach (string PortName in PortList) { if (PortName.Equals(ASerialPort.PortName)) { F_Found = true;  break; } }
                 if (!F_Found) { DoStop(); }
             }
             else

@@ -545,7 +545,7 @@ namespace TagTracker
             // configgroup, 3 inside a configitem whose text is captured.
             int            FXmlGroupLevel    = 0;
             int            FDevices          = 0;
-            string         FGroupName        = String.Empty;
+            string         FItemName         = String.Empty;
             string         FDeviceID         = String.Empty;
             string         FDeviceName       = String.Empty;
             string         FDeviceType       = String.Empty;
@@ -582,7 +582,7 @@ namespace TagTracker
                         }
 
                         FXmlGroupLevel = 0;
-                        FGroupName = String.Empty;
+                        FItemName = String.Empty;
                         FDeviceID = String.Empty;
                         FDeviceName = String.Empty;
                         FDeviceType = String.Empty;
@@ -603,7 +603,7 @@ namespace TagTracker
                     if (FXmlGroupLevel > 2 && XmlInfo.Name.ToString() == "configitem")
                     {
                         FXmlGroupLevel = 2;
-                        FGroupName = String.Empty;
+                        FItemName = String.Empty;
                         continue;
                     }
                 }
@@ -630,7 +630,7 @@ namespace TagTracker
                     if (FXmlGroupLevel == 2 && XmlInfo.Name.ToString() == "configitem" && XmlInfo.AttributeCount == 1)
                     {
                         FXmlGroupLevel = 3;
-                        FGroupName = XmlInfo.GetAttribute(0).ToString();
+                        FItemName = XmlInfo.GetAttribute(0).ToString();
                         continue;
                     }
                 }
@@ -641,7 +641,7 @@ namespace TagTracker
                     // overwrites a captured field.
                     if (FXmlGroupLevel == 3)
                     {
-                        switch (FGroupName)
+                        switch (FItemName)
                         {
                             case "Device Name":
                                 FDeviceName = XmlInfo.Value.ToString();

@@ -52,12 +52,12 @@ namespace TagTracker
         private ToolStripMenuItem clearListToolStripMenuItem;
 
         /// <summary>
-        /// ip_sp_pos is the cursor column inside ip_sb, which holds the current line's text. ip_tsb
-        /// holds the display copy of that line with the cursor drawn in.
+        /// CursorPos is the cursor column inside LineText, which holds the current line's text.
+        /// DisplayLine holds the display copy of that line with the cursor drawn in.
         /// </summary>
-        private int ip_sp_pos;
-        private System.Text.StringBuilder ip_sb;
-        private System.Text.StringBuilder ip_tsb;
+        private int CursorPos;
+        private System.Text.StringBuilder LineText;
+        private System.Text.StringBuilder DisplayLine;
 
         // ------------------------------------------------------------------------
         public TrafficBoxClass(bool F_AutoScrollCheckBoxVisible, bool F_CaptureCheckBoxVisible, int MaxLineCount)
@@ -77,11 +77,11 @@ namespace TagTracker
             SendQueue = new ConcurrentQueue<byte>();
             CaptureQueue = new ConcurrentQueue<string>();
 
-            ip_sp_pos = 0;
+            CursorPos = 0;
 
-            ip_sb = new System.Text.StringBuilder(1024);
+            LineText = new System.Text.StringBuilder(1024);
 
-            ip_tsb = new System.Text.StringBuilder(1024);
+            DisplayLine = new System.Text.StringBuilder(1024);
 
             panelMain = new Panel();
             panelMain.SuspendLayout();
@@ -280,20 +280,18 @@ namespace TagTracker
         // ------------------------------------------------------------------------
         private void DoCopyToClipboard()
         {
-            // This instance is overwritten straight away by SelectedItems. The copy reads the list
-            // box's live selection.
-            ListBox.SelectedObjectCollection retObjectCollection = new ListBox.SelectedObjectCollection(listBoxTraffic);
-            retObjectCollection = listBoxTraffic.SelectedItems;
+            // The copy reads the list box's live selection.
+            ListBox.SelectedObjectCollection ASelectedItems = listBoxTraffic.SelectedItems;
 
             string s = "";
-            if (retObjectCollection.Count > 0)
+            if (ASelectedItems.Count > 0)
             {
-                for (int i = 0; i < retObjectCollection.Count; i++)
+                for (int i = 0; i < ASelectedItems.Count; i++)
                 {
-                    string t = retObjectCollection[i].ToString();
+                    string t = ASelectedItems[i].ToString();
                     // Only the last selected item can be the line in progress, so only it has the
                     // cursor glyph stripped out.
-                    if (i == (retObjectCollection.Count - 1)) // it's last line
+                    if (i == (ASelectedItems.Count - 1)) // it's last line
                         t = t.Replace(TrafCursor.ToString(), "");
                     s = s + t + Environment.NewLine;
                 }
@@ -308,15 +306,15 @@ namespace TagTracker
             // This resets the editor state and the list together. The list then starts with a
             // single item, the cursor alone, which DoProcessTraf keeps overwriting as the current
             // line.
-            ip_sp_pos = 0;
+            CursorPos = 0;
 
-            ip_sb.Clear();
+            LineText.Clear();
 
-            ip_tsb.Clear();
-            ip_tsb.Append(TrafCursor);
+            DisplayLine.Clear();
+            DisplayLine.Append(TrafCursor);
 
             listBoxTraffic.Items.Clear();
-            listBoxTraffic.Items.Add(ip_tsb.ToString());
+            listBoxTraffic.Items.Add(DisplayLine.ToString());
         }
 
         // ------------------------------------------------------------------------
@@ -339,13 +337,13 @@ namespace TagTracker
                     // When the cursor was moved back by a CR, printable bytes overwrite the line
                     // in place. Only once the cursor is past the end do they append. For example,
                     // "ABC", then CR, then "x" gives "xBC".
-                    if (ip_sp_pos < ip_sb.Length)
-                        ip_sb[ip_sp_pos] = (char)c;
+                    if (CursorPos < LineText.Length)
+                        LineText[CursorPos] = (char)c;
                     else
                     {
-                        ip_sb.Append((char)c);
+                        LineText.Append((char)c);
                     }
-                    ip_sp_pos++;
+                    CursorPos++;
                 }
                 else // Service Character
                 {
@@ -354,7 +352,7 @@ namespace TagTracker
                         F_NeedToDisplay = true;
                         // A CR only returns the cursor to column 0. The line stays open until an
                         // LF arrives, so a CR on its own lets the device redraw the current line.
-                        ip_sp_pos = 0;
+                        CursorPos = 0;
                     }
                     else if (c == 0x0A) // LF
                     {
@@ -366,11 +364,11 @@ namespace TagTracker
                         // for the next line.
                         if (listBoxTraffic.Items.Count == 0)
                         {
-                            listBoxTraffic.Items.Add(ip_sb.ToString());
+                            listBoxTraffic.Items.Add(LineText.ToString());
                         }
                         else
                         {
-                            listBoxTraffic.Items[listBoxTraffic.Items.Count - 1] = ip_sb.ToString();
+                            listBoxTraffic.Items[listBoxTraffic.Items.Count - 1] = LineText.ToString();
                         }
 
                         if (F_CaptureToFile)
@@ -378,33 +376,33 @@ namespace TagTracker
                             // Only committed lines are captured, and they are captured without the
                             // cursor glyph. Partial lines still being edited never reach
                             // CaptureQueue.
-                            CaptureQueue.Enqueue(ip_sb.ToString());
+                            CaptureQueue.Enqueue(LineText.ToString());
                         }
 
                         listBoxTraffic.Items.Add("");
-                        ip_sb.Clear();
-                        ip_sp_pos = 0;
+                        LineText.Clear();
+                        CursorPos = 0;
                     }
                     else if (c == 0x08) // Back Space
                     {
                         // A backspace at column 0 is ignored. Otherwise the character left of the
                         // cursor is removed and the rest of the line shifts left.
-                        if (ip_sp_pos > 0)
+                        if (CursorPos > 0)
                         {
                             F_NeedToDisplay = true;
-                            ip_sp_pos--;
-                            if (ip_sp_pos < ip_sb.Length)
-                                ip_sb.Remove(ip_sp_pos, 1);
+                            CursorPos--;
+                            if (CursorPos < LineText.Length)
+                                LineText.Remove(CursorPos, 1);
                         }
                     }
                     else if (c == 0x7F) // Delete
                     {
                         // Delete removes the character under the cursor, and the cursor does not
                         // move. At or past the end of the line it does nothing.
-                        if (ip_sp_pos < ip_sb.Length)
+                        if (CursorPos < LineText.Length)
                         {
                             F_NeedToDisplay = true;
-                            ip_sb.Remove(ip_sp_pos, 1);
+                            LineText.Remove(CursorPos, 1);
                         }
                     }
                 }
@@ -412,30 +410,30 @@ namespace TagTracker
 
             if (F_NeedToDisplay)
             {
-                ip_tsb.Clear();
+                DisplayLine.Clear();
 
                 // The cursor glyph takes the place of the character under the cursor, so the
                 // displayed line keeps its length. For "ABC" with the cursor at 1, the line shows
                 // "A▄C".
-                if (ip_sb.Length > 0)
+                if (LineText.Length > 0)
                 {
-                    for (int i = 0; i < ip_sb.Length; i++)
+                    for (int i = 0; i < LineText.Length; i++)
                     {
-                        if (i == ip_sp_pos)
+                        if (i == CursorPos)
                         {
-                            ip_tsb.Append(TrafCursor);
+                            DisplayLine.Append(TrafCursor);
                         }
                         else
-                            ip_tsb.Append(ip_sb[i]);
+                            DisplayLine.Append(LineText[i]);
                     }
                 }
 
                 // This covers the cursor sitting just after the last character, which includes an
-                // empty line. Since ip_sp_pos never exceeds ip_sb.Length, the glyph is then
+                // empty line. Since CursorPos never exceeds LineText.Length, the glyph is then
                 // appended. For "AB" with the cursor at 2, the line shows "AB▄".
-                if (ip_tsb.Length == ip_sp_pos) // cursor position after last char
+                if (DisplayLine.Length == CursorPos) // cursor position after last char
                 {
-                    ip_tsb.Append(TrafCursor);
+                    DisplayLine.Append(TrafCursor);
                 }
 
                 if (listBoxTraffic.Items.Count > 0)
@@ -446,16 +444,16 @@ namespace TagTracker
                     if ((MaxListBoxItemsCount > 0) && (listBoxTraffic.Items.Count > MaxListBoxItemsCount))
                     {
                         listBoxTraffic.Items.Clear();
-                        listBoxTraffic.Items.Add(ip_tsb.ToString());
+                        listBoxTraffic.Items.Add(DisplayLine.ToString());
                     }
                     else
                     {
-                        listBoxTraffic.Items[listBoxTraffic.Items.Count - 1] = ip_tsb.ToString();
+                        listBoxTraffic.Items[listBoxTraffic.Items.Count - 1] = DisplayLine.ToString();
                     }
                 }
                 else
                 {
-                    listBoxTraffic.Items.Add(ip_tsb.ToString());
+                    listBoxTraffic.Items.Add(DisplayLine.ToString());
                 }
             }
 

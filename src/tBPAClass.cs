@@ -224,16 +224,16 @@ namespace TagTracker
                             s = string.Empty;
                             if ((BPA_MessageType == 1) || (BPA_MessageType == 2))
                             {
-                                ushort ausranch1;
-                                ushort ausranch2;
+                                ushort ACountryCode;
+                                ushort AIDHighBits;
 
-                                ausranch1 = BPA_MessageBuffer[0];
-                                ausranch1 <<= 2;
-                                ausranch1 += (ushort)(((BPA_MessageBuffer[1]) >> 6) & 3);
-                                s = ausranch1.ToString("X3");
+                                ACountryCode = BPA_MessageBuffer[0];
+                                ACountryCode <<= 2;
+                                ACountryCode += (ushort)(((BPA_MessageBuffer[1]) >> 6) & 3);
+                                s = ACountryCode.ToString("X3");
                                 s += '.';
-                                ausranch2 = (ushort)(BPA_MessageBuffer[1] & 63);
-                                s += ausranch2.ToString("X2");
+                                AIDHighBits = (ushort)(BPA_MessageBuffer[1] & 63);
+                                s += AIDHighBits.ToString("X2");
                                 s += BPA_MessageBuffer[2].ToString("X2");
                                 s += BPA_MessageBuffer[3].ToString("X2");
                                 s += BPA_MessageBuffer[4].ToString("X2");

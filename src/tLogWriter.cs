@@ -46,9 +46,9 @@ namespace TagTracker
             try { if ((!cts.IsCancellationRequested) && IsAlive()) { MessagesQueue.Enqueue(AMessage); } } catch { }
         }
 
-        public void DoCaptureRecord(string ACaptureFileName, string ARecord)
+        public void DoCaptureRecord(string ACaptureFolderName, string ARecord)
         {
-            try { if ((!cts.IsCancellationRequested) && IsAlive()) { CaptureQueue.Enqueue(new tCaptureRecord(ACaptureFileName, ARecord)); } } catch { }
+            try { if ((!cts.IsCancellationRequested) && IsAlive()) { CaptureQueue.Enqueue(new tCaptureRecord(ACaptureFolderName, ARecord)); } } catch { }
         }
 
         private string GetLogsPath(DateTime ATime) { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Velnoria" + Path.DirectorySeparatorChar + typeof(Program).Assembly.GetName().Name + Path.DirectorySeparatorChar + "Logs" + Path.DirectorySeparatorChar + ATime.Year.ToString(); }
@@ -113,13 +113,13 @@ namespace TagTracker
                     {
                         F_CaptureData = true;
                         DateTime CurrentTime = DateTime.Now;
-                        // The batch may hold several readers' records: each goes to the file of
-                        // its own CaptureFileName, in the order received.
+                        // The batch may hold several readers' records: each goes to the file in
+                        // its own CaptureFolderName, in the order received.
                         Dictionary<string, List<string>> tmsg = new Dictionary<string, List<string>>();
                         do
                         {
-                            if (!tmsg.ContainsKey(record.CaptureFileName)) { tmsg.Add(record.CaptureFileName, new List<string>()); }
-                            tmsg[record.CaptureFileName].Add(record.Record);
+                            if (!tmsg.ContainsKey(record.CaptureFolderName)) { tmsg.Add(record.CaptureFolderName, new List<string>()); }
+                            tmsg[record.CaptureFolderName].Add(record.Record);
                         }
                         while (CaptureQueue.TryDequeue(out record));
 
@@ -150,9 +150,9 @@ namespace TagTracker
     /// </summary>
     public class tCaptureRecord
     {
-        public string CaptureFileName;
+        public string CaptureFolderName;
         public string Record;
 
-        public tCaptureRecord(string ACaptureFileName, string ARecord) { CaptureFileName = ACaptureFileName; Record = ARecord; }
+        public tCaptureRecord(string ACaptureFolderName, string ARecord) { CaptureFolderName = ACaptureFolderName; Record = ARecord; }
     }
 }

@@ -1509,9 +1509,9 @@ namespace TagTracker
             {
                 if (AString.Length >= (AIndex + 19))
                 {
-                    string DT = AString.Substring(AIndex, 19);
+                    string DateTimeString = AString.Substring(AIndex, 19);
                     System.Globalization.CultureInfo provider = System.Globalization.CultureInfo.InvariantCulture;
-                    return DateTime.ParseExact(DT, "MM-dd-yyyy HH:mm:ss", provider);
+                    return DateTime.ParseExact(DateTimeString, "MM-dd-yyyy HH:mm:ss", provider);
                 }
                 return DateTime.MinValue;
             }

@@ -39,13 +39,13 @@ namespace TagTracker
                 if (dir.Exists && File.Exists(fn))
                 {
                     FileStream f = new FileStream(fn, FileMode.OpenOrCreate);
-                    XmlReader t = XmlReader.Create(f);
+                    XmlReader xmlReader = XmlReader.Create(f);
 
                     try
                     {
                         // CanDeserialize rejects a file whose root does not match, and the
                         // defaults set above are kept.
-                        if (serializer.CanDeserialize(t)) { ApplicationSettings = (tSettings)serializer.Deserialize(t); }
+                        if (serializer.CanDeserialize(xmlReader)) { ApplicationSettings = (tSettings)serializer.Deserialize(xmlReader); }
                     }
                     catch
                     {
@@ -53,7 +53,7 @@ namespace TagTracker
                     }
                     finally
                     {
-                        t.Close();
+                        xmlReader.Close();
                         f.Close();
                     }
                 }
@@ -78,12 +78,12 @@ namespace TagTracker
                 // FileMode.Create truncates the existing file first, so a serialization failure
                 // leaves it empty or partial and the next load falls back to defaults.
                 FileStream f = new FileStream(fn, FileMode.Create);
-                XmlWriterSettings t = new XmlWriterSettings();
-                XmlWriter s = XmlWriter.Create(f, t);
+                XmlWriterSettings settings = new XmlWriterSettings();
+                XmlWriter xmlWriter = XmlWriter.Create(f, settings);
 
                 try
                 {
-                    serializer.Serialize(s, ApplicationSettings);
+                    serializer.Serialize(xmlWriter, ApplicationSettings);
                 }
                 catch
                 {
@@ -91,7 +91,7 @@ namespace TagTracker
                 }
                 finally
                 {
-                    s.Close();
+                    xmlWriter.Close();
                     f.Close();
                 }
             }
