@@ -653,8 +653,7 @@ namespace TagTracker
 							{
 								model = string.Empty;
 							}
-							string AString = "Unique Tag IDs Received From Selected " + model + " Reader: " + ReaderClass.Records.dataSetUniqueTags.DataTableRecords.Count.ToString();
-							this.DataGridViewClassRecordsReader.SetStatus(0,AString);
+							this.DataGridViewClassRecordsReader.SetStatus(0,"Unique Tag IDs Received From Selected " + model + " Reader: " + ReaderClass.Records.dataSetUniqueTags.DataTableRecords.Count.ToString());
 							break;
 						}
 					}

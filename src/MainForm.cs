@@ -215,7 +215,7 @@ namespace TagTracker
 			// integer ReaderModel into its display name. Null, DBNull or any non-int value shows
 			// "N/A".
 			Binding ABinding = new Binding("Text", dataTableReadersBindingSource, "ReaderModel", true);
-			ABinding.Format += (ConvertEventHandler)((sentFrom, convertEventArgs) =>
+			ABinding.Format += (sentFrom, convertEventArgs) =>
 				{
 					if (convertEventArgs.Value == null)
 					{
@@ -229,7 +229,7 @@ namespace TagTracker
 					{
 						convertEventArgs.Value = "N/A";
 					}
-				});
+				};
 			labelReadersControlModelValue.DataBindings.Add(ABinding);
 		}
 		#endregion

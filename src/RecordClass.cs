@@ -136,14 +136,14 @@ namespace TagTracker
                         {
                             if (!AReadersRow.IsAntennaIDNull())
                             {
-                                if (AReadersRow.AntennaID == (int)0)
+                                if (AReadersRow.AntennaID == 0)
                                 {
                                     if (!AReadersRow.IsReaderIDNull()) { NewRow.AntennaID = ParsedRecord.ReaderID; }
-                                    else { NewRow.AntennaID = (int)1; }
+                                    else { NewRow.AntennaID = 1; }
                                 }
                                 else { NewRow.AntennaID = AReadersRow.AntennaID; }
                             }
-                            else { NewRow.AntennaID = (int)1; }
+                            else { NewRow.AntennaID = 1; }
                         }
                         else { NewRow.AntennaID = ParsedRecord.AntennaID; }
 
@@ -152,7 +152,7 @@ namespace TagTracker
                         if ((AReadersRow.ReaderModel == (int)tReader.ReaderType.MERGED) || (AReadersRow.ReaderModel == (int)tReader.ReaderType.MERGED_INDEXED))
                         {
                             if (!AReadersRow.IsReaderIDNull()) { NewRow.ReaderID = AReadersRow.ReaderID; }
-                            else { NewRow.ReaderID = (int)0; }
+                            else { NewRow.ReaderID = 0; }
                         }
                         else { NewRow.ReaderID = ParsedRecord.ReaderID; }
 

@@ -40,11 +40,7 @@ namespace TagTracker {
 			TCPPortParameters = new tTCPPortParameters();
 			//
 			cts = new CancellationTokenSource();
-			Action<object> action = (object obj) =>
-			{
-				TCPPort_Thread();
-			};
-			task = new Task(action, $"{Assembly.GetExecutingAssembly().GetName().Name}.TCPPort", cts.Token, TaskCreationOptions.LongRunning);
+			task = new Task(obj => TCPPort_Thread(), $"{Assembly.GetExecutingAssembly().GetName().Name}.TCPPort", cts.Token, TaskCreationOptions.LongRunning);
 		}
 		//
 		private void TCPPort_Thread()
@@ -70,8 +66,7 @@ namespace TagTracker {
 				{
 					ip_address = Dns.GetHostEntry(s).AddressList[0];
 				}
-				int port = TCPPortParameters.APort;
-				IPEndPoint iPEndPoint = new IPEndPoint(ip_address, port);
+				IPEndPoint iPEndPoint = new IPEndPoint(ip_address, TCPPortParameters.APort);
 				AStatus = $"Connecting to: {TCPPortParameters.AAddress}:{TCPPortParameters.APort}";
 				//
 				tcp = new TcpClient(iPEndPoint.AddressFamily);

@@ -299,8 +299,7 @@ namespace TagTracker
                       (((IPEndPoint)ReadPoint).Port == 30718) && 
                       RecBuffer[3] == 0xF7 && RecBuffer[2] == 0x00 && RecBuffer[1] == 0x00 && RecBuffer[0] == 0x00)
                   {
-                    IPAddress IPA = ((IPEndPoint)ReadPoint).Address;
-                    LantronixDevice[DeviceListCount] = new TLantronixDevice(IPA); 
+                    LantronixDevice[DeviceListCount] = new TLantronixDevice(((IPEndPoint)ReadPoint).Address); 
                     // Reply layout as read here: bytes 4..19 are the firmware block, 20..23 the
                     // serial number and 24..29 the hardware address, which is why the length check
                     // above requires exactly 30 bytes.
@@ -563,7 +562,7 @@ namespace TagTracker
             {
                 if (XmlInfo.NodeType == XmlNodeType.EndElement)
                 {
-                    if (FXmlGroupLevel > 0 && XmlInfo.Name.ToString() == "configdevice")
+                    if (FXmlGroupLevel > 0 && XmlInfo.Name == "configdevice")
                     {
                         // A device without an ID attribute is skipped, but its state is still
                         // reset below so values cannot carry into the next device.
@@ -577,7 +576,7 @@ namespace TagTracker
                             LineInfo.Append("\"; LantronixPIB[" + FDevices.ToString() + "].Class = \"" + FDeviceClass);
                             // Ports is copied as text, so an empty or non-numeric "Number of
                             // Ports" value produces a line that will not compile.
-                            LineInfo.Append("\"; LantronixPIB[" + FDevices.ToString() + "].Ports = " + FDevicePorts.ToString() + ";\r\n");
+                            LineInfo.Append("\"; LantronixPIB[" + FDevices.ToString() + "].Ports = " + FDevicePorts + ";\r\n");
                             FDevices++;
                         }
 
@@ -594,13 +593,13 @@ namespace TagTracker
 
                     // Leaving any configgroup drops back to device level, so items in groups other
                     // than "Base PIB" are never captured.
-                    if (FXmlGroupLevel > 1 && XmlInfo.Name.ToString() == "configgroup")
+                    if (FXmlGroupLevel > 1 && XmlInfo.Name == "configgroup")
                     {
                         FXmlGroupLevel = 1;
                         continue;
                     }
 
-                    if (FXmlGroupLevel > 2 && XmlInfo.Name.ToString() == "configitem")
+                    if (FXmlGroupLevel > 2 && XmlInfo.Name == "configitem")
                     {
                         FXmlGroupLevel = 2;
                         FItemName = String.Empty;
@@ -613,24 +612,24 @@ namespace TagTracker
                 {
                     // Only a configdevice with exactly one attribute starts a device, and that
                     // attribute is taken as its ID whatever its name.
-                    if (XmlInfo.Name.ToString() == "configdevice" && XmlInfo.AttributeCount == 1)
+                    if (XmlInfo.Name == "configdevice" && XmlInfo.AttributeCount == 1)
                     {
                         FXmlGroupLevel = 1;
-                        FDeviceID = XmlInfo.GetAttribute(0).ToString();
+                        FDeviceID = XmlInfo.GetAttribute(0);
                         continue;
                     }
 
-                    if (FXmlGroupLevel == 1 &&  XmlInfo.Name.ToString() == "configgroup" && XmlInfo.AttributeCount == 1 
-                         && XmlInfo.GetAttribute(0).ToString() == "Base PIB")
+                    if (FXmlGroupLevel == 1 &&  XmlInfo.Name == "configgroup" && XmlInfo.AttributeCount == 1 
+                         && XmlInfo.GetAttribute(0) == "Base PIB")
                     {
                         FXmlGroupLevel = 2;
                         continue;
                     }
 
-                    if (FXmlGroupLevel == 2 && XmlInfo.Name.ToString() == "configitem" && XmlInfo.AttributeCount == 1)
+                    if (FXmlGroupLevel == 2 && XmlInfo.Name == "configitem" && XmlInfo.AttributeCount == 1)
                     {
                         FXmlGroupLevel = 3;
-                        FItemName = XmlInfo.GetAttribute(0).ToString();
+                        FItemName = XmlInfo.GetAttribute(0);
                         continue;
                     }
                 }
@@ -644,19 +643,19 @@ namespace TagTracker
                         switch (FItemName)
                         {
                             case "Device Name":
-                                FDeviceName = XmlInfo.Value.ToString();
+                                FDeviceName = XmlInfo.Value;
                                 continue;
                             case "Device Type":
-                                FDeviceType = XmlInfo.Value.ToString();
+                                FDeviceType = XmlInfo.Value;
                                 continue;
                             case "Device Family":
-                                FDeviceFamily = XmlInfo.Value.ToString();
+                                FDeviceFamily = XmlInfo.Value;
                                 continue;
                             case "Device Class":
-                                FDeviceClass = XmlInfo.Value.ToString();
+                                FDeviceClass = XmlInfo.Value;
                                 continue;
                             case "Number of Ports":
-                                FDevicePorts = XmlInfo.Value.ToString();
+                                FDevicePorts = XmlInfo.Value;
                                 continue;
                             default:
                                 continue;

@@ -153,13 +153,13 @@ namespace TagTracker
                 }
                 else if (BPA_MessageIndex == 2)
                 {
-                    BPA_MessageLength = (int)b;
+                    BPA_MessageLength = b;
                     BPA_MessageLength <<= 8;
                     BPA_MessageIndex++;
                 }
                 else if (BPA_MessageIndex == 3)
                 {
-                    BPA_MessageLength += (int)b;
+                    BPA_MessageLength += b;
                     // The cap matches the 1000-byte payload buffer, so index-5 in the payload
                     // state stays in range.
                     if (BPA_MessageLength <= 1000)
@@ -183,13 +183,13 @@ namespace TagTracker
                 }
                 else if (BPA_MessageIndex == (BPA_MessageLength + 5))
                 {
-                    BPA_MessageCRC = (ushort)b;
+                    BPA_MessageCRC = b;
                     BPA_MessageCRC <<= 8;
                     BPA_MessageIndex++;
                 }
                 else if (BPA_MessageIndex == (BPA_MessageLength + 6))
                 {
-                    BPA_MessageCRC += (ushort)b;
+                    BPA_MessageCRC += b;
                     BPA_MessageIndex++;
                 }
                 else if (BPA_MessageIndex == (BPA_MessageLength + 7))
@@ -215,8 +215,7 @@ namespace TagTracker
                         {
                             for (int i = 0; i < BPA_MessageLength; i++)
                             {
-                                byte cb = BPA_MessageBuffer[i];
-                                ACRC = tCRC16.CalcByte(ACRC, cb);
+                                ACRC = tCRC16.CalcByte(ACRC, BPA_MessageBuffer[i]);
                             }
                         }
                         if (ACRC == BPA_MessageCRC)

@@ -429,7 +429,7 @@ namespace TagTracker
             if ((AChar >= '0') && (AChar <= '9')) return (byte)(AChar - '0');
             if ((AChar >= 'A') && (AChar <= 'F')) return (byte)(AChar - 'A' + 10);
             if ((AChar >= 'a') && (AChar <= 'f')) return (byte)(AChar - 'a' + 10);
-            return (byte)0;
+            return 0;
         }
 
         public static bool IsDecChar(byte AByte)
@@ -488,7 +488,7 @@ namespace TagTracker
                         byte B = (byte)AString[AIndex + i];
                         if (!IsHexChar(B)) { Result = false; break; };
                         CID <<= 4;
-                        CID += (char)CharToHex((char)B);
+                        CID += CharToHex((char)B);
                     }
                     // A hex code is accepted only when its value is at most 999, because the
                     // decimal forms also cap the code at three digits.
@@ -500,7 +500,7 @@ namespace TagTracker
                             byte B = (byte)AString[AIndex + 4 + i];
                             if (!IsHexChar(B)) { Result = false; break; };
                             UID <<= 4;
-                            UID += (char)CharToHex((char)B);
+                            UID += CharToHex((char)B);
                         }
                         if (Result)
                         {
@@ -542,7 +542,7 @@ namespace TagTracker
                         CID *= 10;
                         // CharToHex serves as the digit value here, because IsDecChar has already
                         // restricted B to '0'..'9'.
-                        CID += (char)CharToHex((char)B);
+                        CID += CharToHex((char)B);
                     }
                     if (Result)
                     {
@@ -553,7 +553,7 @@ namespace TagTracker
                             // Twelve decimal digits reach at most 999999999999. That is below
                             // 2^40, so the UID never spills into the code bits.
                             UID *= 10;
-                            UID += (char)CharToHex((char)B);
+                            UID += CharToHex((char)B);
                         }
                         if (Result)
                         {
@@ -587,7 +587,7 @@ namespace TagTracker
                         byte B = (byte)AString[AIndex + i];
                         if (!IsDecChar(B)) { Result = false; break; };
                         CID *= 10;
-                        CID += (char)CharToHex((char)B);
+                        CID += CharToHex((char)B);
                     }
                     if (Result)
                     {
@@ -596,7 +596,7 @@ namespace TagTracker
                             byte B = (byte)AString[AIndex + 4 + i];
                             if (!IsDecChar(B)) { Result = false; break; };
                             UID *= 10;
-                            UID += (char)CharToHex((char)B);
+                            UID += CharToHex((char)B);
                         }
                         if (Result)
                         {
@@ -1230,7 +1230,7 @@ namespace TagTracker
                     W |= 0x8000;
                 }
                 // A magnitude above 32767 is truncated by the 0x7FFF mask.
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[6] = (byte)(W >> 8);
                 Record[7] = (byte)W;
                 W = ushort.Parse(LA[10]);
@@ -1261,7 +1261,7 @@ namespace TagTracker
                     I = 0 - I;
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[22] = (byte)(W >> 8);
                 Record[23] = (byte)W;
                 // The five alarm values go to bytes 24 to 28, and VerboseSRPLine_IS1001 reads them
@@ -1309,7 +1309,7 @@ namespace TagTracker
                     I = 0 - I;
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[12] = (byte)(W >> 8);
                 Record[13] = (byte)W;
                 // Twelve sequence bytes go to 14 to 25, followed by five alarm bytes at 26 to 30.
@@ -1352,7 +1352,7 @@ namespace TagTracker
                 {
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[11] = (byte)(W >> 8);
                 Record[12] = (byte)W;
                 W = ushort.Parse(LA[13]);
@@ -1368,7 +1368,7 @@ namespace TagTracker
                     I = 0 - I;
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[17] = (byte)(W >> 8);
                 Record[18] = (byte)W;
                 for (int i = 0; i < 5; i++)
@@ -1416,7 +1416,7 @@ namespace TagTracker
                     I = 0 - I;
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[13] = (byte)(W >> 8);
                 Record[14] = (byte)W;
 
@@ -1435,7 +1435,7 @@ namespace TagTracker
                     I = 0 - I;
                     W |= 0x8000;
                 }
-                W += (ushort)((ushort)(I & 0x7FFF));
+                W += (ushort)(I & 0x7FFF);
                 Record[21] = (byte)(W >> 8);
                 Record[22] = (byte)W;
 

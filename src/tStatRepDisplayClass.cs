@@ -80,7 +80,7 @@ namespace TagTracker
             // This is two's complement: the word is negated in 16 bits and the result is made
             // negative again. 0xFFFB gives 5, then -5. 0x8000 gives -32768.
             W = (ushort)(0-W);
-            return (decimal)(0-W); // neg number
+            return 0-W; // neg number
         }
         //
         public decimal Point2TSignedWordMax25000_ToDecimal(byte[] ARecord, int AIndex)
