@@ -557,7 +557,7 @@ namespace TagTracker
 				{
 		   	  // Only Type 0 records with a non-zero TagID mark the raw grid dirty.
 		   	  // DoAddInterrogationRecordsRow uses the same filter.
-		   	  if (ARecordsRow.Type == 0 && ARecordsRow.TagID > 0)
+		   	  if (ARecordsRow.Type == (int)tRecord.RecordType.TAG && ARecordsRow.TagID > 0)
 		   	  {
 						F_NeedUpdateRawBindingSource = true;
 					}
@@ -572,7 +572,7 @@ namespace TagTracker
 			{
 				if (!ARecordsRow.IsTypeNull() && !ARecordsRow.IsTagIDNull())
 				{
-		   	  if (ARecordsRow.Type == 0 && ARecordsRow.TagID > 0)
+		   	  if (ARecordsRow.Type == (int)tRecord.RecordType.TAG && ARecordsRow.TagID > 0)
 		   	  {
 						// A TagID already known to InterrogationLookup is skipped, so each tag
 						// appears once across all readers.
@@ -615,7 +615,7 @@ namespace TagTracker
 		    foreach (var ReaderClass in ReaderClasses)
 		    {
 		      // Only Type 0 rows are listed. Unlike the interrogation list, a TagID of 0 is kept.
-		      RawTagsList.AddRange(ReaderClass.Records.dataSetRecords.DataTableRecords.Where<DataSetRecords.DataTableRecordsRow>(x => x.Type == 0).ToList<DataSetRecords.DataTableRecordsRow>());
+		      RawTagsList.AddRange(ReaderClass.Records.dataSetRecords.DataTableRecords.Where<DataSetRecords.DataTableRecordsRow>(x => x.Type == (int)tRecord.RecordType.TAG).ToList<DataSetRecords.DataTableRecordsRow>());
 		    }
         RawTagsList = RawTagsList.OrderBy<DataSetRecords.DataTableRecordsRow,long>(x => x.Time).ToList();
 				this.DataGridViewClassRecordsRawTags.SetDataSource(RawTagsList);

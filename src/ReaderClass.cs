@@ -735,7 +735,7 @@ namespace TagTracker
                     {
                         switch (this.ReadersRow.ReaderModel)
                         {
-                            case 2:
+                            case (int)tReader.ReaderType.FS2020:
                                 if (F_BPAProtocol)
                                 {
                                     try
@@ -753,14 +753,14 @@ namespace TagTracker
                                 }
                                 break;
 
-                            case 4:
+                            case (int)tReader.ReaderType.FS1001A:
                                 if (RecRow.Contains("MESSAGE: COM2 baud rate: 115200"))
                                 {
                                     DoReaderConnectionCheckSuccess();
                                 }
                                 break;
 
-                            case 3:
+                            case (int)tReader.ReaderType.FS1001M:
                                 try
                                 {
                                     if (RecRow.Length == 19)
@@ -774,7 +774,7 @@ namespace TagTracker
                                 }
                                 catch { }
                                 break;
-                            case 6:
+                            case (int)tReader.ReaderType.FS2020V13:
                                 try
                                 {
                                     if (RecRow.Length == 54)
@@ -788,7 +788,7 @@ namespace TagTracker
                                 }
                                 catch { }
                                 break;
-                            case 8:
+                            case (int)tReader.ReaderType.HPR:
                                 if (RecRow.Contains("CMD 1:rut"))
                                 {
                                     DoReaderConnectionCheckSuccess();
@@ -827,21 +827,21 @@ namespace TagTracker
             {
                 switch (this.ReadersRow.ReaderModel)
                 {
-                    case 0:
+                    case (int)tReader.ReaderType.IS1001:
                         // IS1001
                         if (this.LowLevelMessageCode == 2)
                         {
                             DoReaderConnectionCheckSuccess();
                         }
                         break;
-                    case 1:
+                    case (int)tReader.ReaderType.IS1001MC:
                         // IS1001-MC
                         if (this.LowLevelMessageCode == 3)
                         {
                             DoReaderConnectionCheckSuccess();
                         }
                         break;
-                    case 2:
+                    case (int)tReader.ReaderType.FS2020:
                         // FS2020
                         if (this.LowLevelMessageCode == 5)
                         {
@@ -857,13 +857,13 @@ namespace TagTracker
             {
                 switch (this.ReadersRow.ReaderModel)
                 {
-                    case 8:
+                    case (int)tReader.ReaderType.HPR:
                         return System.Text.Encoding.UTF8.GetBytes("rut\r\n");
-                    case 4:
+                    case (int)tReader.ReaderType.FS1001A:
                         return System.Text.Encoding.UTF8.GetBytes("dp\r");
-                    case 3:
+                    case (int)tReader.ReaderType.FS1001M:
                         return System.Text.Encoding.UTF8.GetBytes("tc\r");
-                    case 2:
+                    case (int)tReader.ReaderType.FS2020:
                         if (F_BPAProtocol)
                         {
                             return System.Text.Encoding.UTF8.GetBytes("rdt\r");
@@ -872,10 +872,10 @@ namespace TagTracker
                         {
                             return new byte[] { 0xA5, 0x05, 0xA4, 0x70, 0x0D };
                         }
-                    case 0:
-                    case 1:
+                    case (int)tReader.ReaderType.IS1001:
+                    case (int)tReader.ReaderType.IS1001MC:
                         return new byte[] { 0xA5, 0x05, 0xA4, 0x70, 0x0D };
-                    case 6:
+                    case (int)tReader.ReaderType.FS2020V13:
                         return System.Text.Encoding.UTF8.GetBytes("rdt\r");
                 }
             }
@@ -982,9 +982,9 @@ namespace TagTracker
 
         public static int[] ReadersWithMultipleAntennas =
         {
-            3,
-            1,
-            7
+            (int)ReaderType.FS1001M,
+            (int)ReaderType.IS1001MC,
+            (int)ReaderType.QuBE
         };
     }
 }

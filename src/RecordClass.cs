@@ -71,7 +71,7 @@ namespace TagTracker
                 // Only records with Type 0 and a nonzero TagID count as tag detections; rows with
                 // a null Type or TagID are skipped before comparing, because reading a null typed
                 // column throws.
-                foreach (DataSetRecords.DataTableRecordsRow ARecordsRow in dataSetRecords.DataTableRecords.Where(x => (!x.IsTypeNull()) && (!x.IsTagIDNull())).Where(x => x.Type == 0).Where(x => x.TagID != 0).ToList())
+                foreach (DataSetRecords.DataTableRecordsRow ARecordsRow in dataSetRecords.DataTableRecords.Where(x => (!x.IsTypeNull()) && (!x.IsTagIDNull())).Where(x => x.Type == (int)tRecord.RecordType.TAG).Where(x => x.TagID != 0).ToList())
                 {
                     DoAddUniqueTagRow(ARecordsRow);
                 }
@@ -187,7 +187,7 @@ namespace TagTracker
         {
             try
             {
-                if ((!ARecordsRow.IsTypeNull()) && (!ARecordsRow.IsTagIDNull()) && (ARecordsRow.Type == 0) && (ARecordsRow.TagID > 0))
+                if ((!ARecordsRow.IsTypeNull()) && (!ARecordsRow.IsTagIDNull()) && (ARecordsRow.Type == (int)tRecord.RecordType.TAG) && (ARecordsRow.TagID > 0))
                 {
                     // LookupValue is called with true; a false result is taken to mean an unseen
                     // TagID, so each tag is added to the unique table at most once.

@@ -678,69 +678,69 @@ namespace TagTracker
                 // The tStatRepDisplayClass parsers replace e.Value with a string. The record must
                 // therefore be put back before each call.
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_ReaderMode_ACN(e, 1);
+                StatRepDisplayClass.ParseStatRep_ReaderMode_ACN(e, (int)tRecord.ParamIndex_ACN.Md);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_NetworkMode_ACN(e, 2);
+                StatRepDisplayClass.ParseStatRep_NetworkMode_ACN(e, (int)tRecord.ParamIndex_ACN.NMd);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_SyncMode_ACN(e, 3);
+                StatRepDisplayClass.ParseStatRep_SyncMode_ACN(e, (int)tRecord.ParamIndex_ACN.SMd);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_SyncInput(e, 4);
-                L.Add((string)e.Value);
-
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 5, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_SignedWord(e, 6, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Word(e, 8, "");
+                StatRepDisplayClass.ParseStatRep_SyncInput(e, (int)tRecord.ParamIndex_ACN.SIn);
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 10, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_ACN.VE, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 11, "%");
-                L.Add((string)e.Value);
-
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Word(e, 12, "V");
+                StatRepDisplayClass.ParseStatRep_SignedWord(e, (int)tRecord.ParamIndex_ACN.DPh, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Word(e, 14, "V");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Word(e, 16, "A");
+                StatRepDisplayClass.ParseStatRep_Word(e, (int)tRecord.ParamIndex_ACN.C, "");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 18, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_ACN.MTg, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Word(e, 20, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 22, "C");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_ACN.MSr, "%");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, 24);
+                StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_ACN.In, "V");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, 25);
+                StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_ACN.Ex, "V");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, 26);
+                StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_ACN.Ia, "A");
+                L.Add((string)e.Value);
+
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_ACN.Sig, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, 27);
+                StatRepDisplayClass.ParseStatRep_Word(e, (int)tRecord.ParamIndex_ACN.Ph, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, 28);
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_ACN.T, "C");
+                L.Add((string)e.Value);
+
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, (int)tRecord.ParamIndex_ACN.AL1);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, (int)tRecord.ParamIndex_ACN.AL2);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, (int)tRecord.ParamIndex_ACN.AL3);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, (int)tRecord.ParamIndex_ACN.AL4);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_ACN(e, (int)tRecord.ParamIndex_ACN.AL5);
                 L.Add((string)e.Value);
 
                 return L.ToArray();
@@ -758,62 +758,62 @@ namespace TagTracker
             {
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_ReaderMode_2020(e, 2);
+                StatRepDisplayClass.ParseStatRep_ReaderMode_2020(e, (int)tRecord.ParamIndex_2020.Md);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_SyncInput(e, 3);
-                L.Add((string)e.Value);
-
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_DWord(e, 4, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_DWord(e, 8, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 12, "%");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 13, "C");
+                StatRepDisplayClass.ParseStatRep_SyncInput(e, (int)tRecord.ParamIndex_2020.SIn);
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Byte(e, 15, "V");
+                StatRepDisplayClass.ParseStatRep_DWord(e, (int)tRecord.ParamIndex_2020.Det, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Byte(e, 16, "V");
+                StatRepDisplayClass.ParseStatRep_DWord(e, (int)tRecord.ParamIndex_2020.Tgs, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Byte(e, 17, "V");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_2020.MFr, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Byte(e, 18, "A");
-                L.Add((string)e.Value);
-
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Word(e, 19, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_SignedWord(e, 21, "");
-                L.Add((string)e.Value);
-                e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 23, "%");
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_2020.T, "C");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, 24);
+                StatRepDisplayClass.ParseStatRep_Point1Byte(e, (int)tRecord.ParamIndex_2020.Li, "V");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, 25);
+                StatRepDisplayClass.ParseStatRep_Point1Byte(e, (int)tRecord.ParamIndex_2020.In, "V");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, 26);
+                StatRepDisplayClass.ParseStatRep_Point1Byte(e, (int)tRecord.ParamIndex_2020.Ex, "V");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, 27);
+                StatRepDisplayClass.ParseStatRep_Point1Byte(e, (int)tRecord.ParamIndex_2020.Ia, "A");
+                L.Add((string)e.Value);
+
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Word(e, (int)tRecord.ParamIndex_2020.C, "");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, 28);
+                StatRepDisplayClass.ParseStatRep_SignedWord(e, (int)tRecord.ParamIndex_2020.DPh, "");
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_2020.Sig, "%");
+                L.Add((string)e.Value);
+
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, (int)tRecord.ParamIndex_2020.AL1);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, (int)tRecord.ParamIndex_2020.AL2);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, (int)tRecord.ParamIndex_2020.AL3);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, (int)tRecord.ParamIndex_2020.AL4);
+                L.Add((string)e.Value);
+                e.Value = ARecord;
+                StatRepDisplayClass.ParseStatRep_Alarm_2020(e, (int)tRecord.ParamIndex_2020.AL5);
                 L.Add((string)e.Value);
 
                 return L.ToArray();
@@ -837,7 +837,7 @@ namespace TagTracker
 
                 //1
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_YesNo(e, 2);
+                StatRepDisplayClass.ParseStatRep_YesNo(e, (int)tRecord.ParamIndex_Node.Con);
                 L.Add((string)e.Value);
 
                 //2
@@ -846,7 +846,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_TuneState_Node(e, 3);
+                    StatRepDisplayClass.ParseStatRep_TuneState_Node(e, (int)tRecord.ParamIndex_Node.Tun);
                     L.Add((string)e.Value);
                 }
 
@@ -856,7 +856,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_DynTun(e, 4);
+                    StatRepDisplayClass.ParseStatRep_DynTun(e, (int)tRecord.ParamIndex_Node.Bits);
                     L.Add((string)e.Value);
                 }
 
@@ -872,7 +872,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 17, "C");
+                    StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_Node.T, "C");
                     L.Add((string)e.Value);
                 }
 
@@ -882,7 +882,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Point1Word(e, 15, "V");
+                    StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_Node.In, "V");
                     L.Add((string)e.Value);
                 }
 
@@ -892,7 +892,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Point1Word(e, 13, "V");
+                    StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_Node.Ex, "V");
                     L.Add((string)e.Value);
                 }
 
@@ -902,7 +902,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Point1Word(e, 6, "A");
+                    StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_Node.Ia, "A");
                     L.Add((string)e.Value);
                 }
 
@@ -912,7 +912,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Byte(e, 5, "");
+                    StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_Node.VE, "");
                     L.Add((string)e.Value);
                 }
 
@@ -922,7 +922,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Word(e, 9, "");
+                    StatRepDisplayClass.ParseStatRep_Word(e, (int)tRecord.ParamIndex_Node.C, "");
                     L.Add((string)e.Value);
                 }
 
@@ -932,7 +932,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_XSignedWord(e, 11, "");
+                    StatRepDisplayClass.ParseStatRep_XSignedWord(e, (int)tRecord.ParamIndex_Node.DPh, "");
                     L.Add((string)e.Value);
                 }
 
@@ -942,7 +942,7 @@ namespace TagTracker
                 else
                 {
                     e.Value = ARecord;
-                    StatRepDisplayClass.ParseStatRep_Byte(e, 8, "%");
+                    StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_Node.Sig, "%");
                     L.Add((string)e.Value);
                 }
 
@@ -951,27 +951,27 @@ namespace TagTracker
 
                 //17
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 19);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_Node.AL1);
                 L.Add((string)e.Value);
 
                 //18
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 20);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_Node.AL2);
                 L.Add((string)e.Value);
 
                 //19
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 21);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_Node.AL3);
                 L.Add((string)e.Value);
 
                 //20
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 22);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_Node.AL4);
                 L.Add((string)e.Value);
 
                 //21
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 23);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_Node.AL5);
                 L.Add((string)e.Value);
 
                 return L.ToArray();
@@ -991,27 +991,27 @@ namespace TagTracker
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>() { " ", " ", " " };
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_ReaderMode_MC(e, 2);
+                StatRepDisplayClass.ParseStatRep_ReaderMode_MC(e, (int)tRecord.ParamIndex_MC.Md);
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_DWord(e, 8, "");
+                StatRepDisplayClass.ParseStatRep_DWord(e, (int)tRecord.ParamIndex_MC.Det, "");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 3, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_MC.Mem, "%");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Word(e, 6, "V");
+                StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_MC.Li, "V");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 12, "C");
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_MC.T, "C");
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1Word(e, 4, "V");
+                StatRepDisplayClass.ParseStatRep_Point1Word(e, (int)tRecord.ParamIndex_MC.In, "V");
                 L.Add((string)e.Value);
 
                 // Six blanks cover the columns from exciter voltage through signal level, which
@@ -1024,23 +1024,23 @@ namespace TagTracker
                 L.Add(" ");
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Sequence(e, 14);
+                StatRepDisplayClass.ParseStatRep_Sequence(e, (int)tRecord.ParamIndex_MC.Seq);
                 L.Add((string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 26);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_MC.AL1);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 27);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_MC.AL2);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 28);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_MC.AL3);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 29);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_MC.AL4);
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, 30);
+                StatRepDisplayClass.ParseStatRep_Alarm_MTS(e, (int)tRecord.ParamIndex_MC.AL5);
                 L.Add((string)e.Value);
 
                 return L.ToArray();
@@ -1058,11 +1058,11 @@ namespace TagTracker
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, 2, "V");
+                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, (int)tRecord.ParamIndex_QuBE.In, "V");
                 L.Add("Vin=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 4, "C");
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_QuBE.AirT, "C");
                 L.Add("AirT=" + (string)e.Value);
                 
                 return L.ToArray();
@@ -1077,15 +1077,15 @@ namespace TagTracker
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, 2, "V");
+                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, (int)tRecord.ParamIndex_QuBENode.NoiAv, "V");
                 L.Add("Noi=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, 4, "V");
+                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, (int)tRecord.ParamIndex_QuBENode.NoiPk, "V");
                 L.Add("NoiPk=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, 6, "A");
+                StatRepDisplayClass.ParseStatRep_Avg2FromPoint3Word(e, (int)tRecord.ParamIndex_QuBENode.ACur, "A");
                 L.Add("Curr=" + (string)e.Value);
 
                 return L.ToArray();
@@ -1100,11 +1100,11 @@ namespace TagTracker
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedWord(e, 2, "m");
+                StatRepDisplayClass.ParseStatRep_Point2SignedWord(e, (int)tRecord.ParamIndex_QuBEWaterSensor.WtD, "m");
                 L.Add("Depth=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 4, "C");
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_QuBEWaterSensor.WtT, "C");
                 L.Add("Temp=" + (string)e.Value);
 
                 return L.ToArray();
@@ -1119,31 +1119,31 @@ namespace TagTracker
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, 2, "");
+                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.Me, "");
                 L.Add("Mean=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point4SignedByte3(e, 8, "");
+                StatRepDisplayClass.ParseStatRep_Point4SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.Vr, "");
                 L.Add("Variance=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, 5, "");
+                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.Md, "");
                 L.Add("Median=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, 11, "");
+                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.Min, "");
                 L.Add("Min=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, 14, "");
+                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.Max, "");
                 L.Add("Max=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, 17, "");
+                StatRepDisplayClass.ParseStatRep_Point2SignedByte3(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.BES, "");
                 L.Add("BES=" + (string)e.Value);
 
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, 20, "C");
+                StatRepDisplayClass.ParseStatRep_Point1SignedWordMax1500(e, (int)tRecord.ParamIndex_QuBETurbiditySensor.T, "C");
                 L.Add("Temp=" + (string)e.Value);
 
                 return L.ToArray();
@@ -1161,16 +1161,16 @@ namespace TagTracker
             {
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 2, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_MC_Noise.Prsnt, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 3, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_MC_Noise.Max, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 4, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_MC_Noise.Avg, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_DWord(e, 5, "sec");
+                StatRepDisplayClass.ParseStatRep_DWord(e, (int)tRecord.ParamIndex_MC_Noise.Time, "sec");
                 L.Add((string)e.Value);
                 return L.ToArray();
             }
@@ -1183,16 +1183,16 @@ namespace TagTracker
             {
                 System.Collections.Generic.List<string> L = new System.Collections.Generic.List<string>();
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 1, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_IS1001_Noise.Prsnt, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 2, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_IS1001_Noise.Max, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_Byte(e, 3, "%");
+                StatRepDisplayClass.ParseStatRep_Byte(e, (int)tRecord.ParamIndex_IS1001_Noise.Avg, "%");
                 L.Add((string)e.Value);
                 e.Value = ARecord;
-                StatRepDisplayClass.ParseStatRep_DWord(e, 4, "sec");
+                StatRepDisplayClass.ParseStatRep_DWord(e, (int)tRecord.ParamIndex_IS1001_Noise.Time, "sec");
                 L.Add((string)e.Value);
                 return L.ToArray();
             }
@@ -1213,7 +1213,7 @@ namespace TagTracker
                 // and the values start at index 4.
                 if (LA.Length != 24) return null;
                 byte[] Record = new byte[53];
-                Record[0] = 19;
+                Record[0] = (byte)tRecord.RecordFullType.IS1001StatRep;
                 Record[1] = byte.Parse(LA[4]);
                 Record[2] = byte.Parse(LA[5]);
                 Record[3] = byte.Parse(LA[6]);
@@ -1285,7 +1285,7 @@ namespace TagTracker
                 string[] LA = ALine.Split(new char[] { ' ', ',' });
                 if (LA.Length != 28) return null;
                 byte[] Record = new byte[53];
-                Record[0] = 24;
+                Record[0] = (byte)tRecord.RecordFullType.IS1001MCStatRep;
                 Record[1] = 0;
                 Record[2] = byte.Parse(LA[5]);
                 Record[3] = byte.Parse(LA[6]);
@@ -1333,7 +1333,7 @@ namespace TagTracker
                 string[] LA = ALine.Split(new char[] { ' ', ',' });
                 if (LA.Length != 21) return null;
                 byte[] Record = new byte[53];
-                Record[0] = 24;
+                Record[0] = (byte)tRecord.RecordFullType.IS1001MCStatRep;
                 Record[1] = AAntennaID;
                 Record[2] = byte.Parse(LA[5]);
                 Record[3] = byte.Parse(LA[6]);
@@ -1390,7 +1390,7 @@ namespace TagTracker
                 if (LA.Length != 23)
                     return null;
                 byte[] Record = new byte[53];
-                Record[0] = 17;
+                Record[0] = (byte)tRecord.RecordFullType.FS2020StatRep;
                 // The FS2020 reader ID field is parsed as hexadecimal, while the other fields are
                 // decimal.
                 Record[1] = Convert.ToByte(LA[4], 16);
@@ -1466,7 +1466,7 @@ namespace TagTracker
                 if (LA.Length != 8) return null;
                 // The values that follow the type code begin at split index 4, after the prefix,
                 // reader, date and time.
-                byte[] Record = new byte[] { 42, byte.Parse(LA[4]), byte.Parse(LA[5]), byte.Parse(LA[6]), 0, 0, 0, 0 };
+                byte[] Record = new byte[] { (byte)tRecord.RecordFullType.IS1001NoiseRep, byte.Parse(LA[4]), byte.Parse(LA[5]), byte.Parse(LA[6]), 0, 0, 0, 0 };
                 UInt32 U = UInt32.Parse(LA[7]);
                 Record[4] = (byte)(U >> 24);
                 Record[5] = (byte)(U >> 16);
@@ -1491,7 +1491,7 @@ namespace TagTracker
                 if (LA.Length != 9) return null;
                 // The node form has an extra antenna field in the text, so its values start at
                 // split index 5.
-                byte[] Record = new byte[] { 25, AAntennaID, byte.Parse(LA[5]), byte.Parse(LA[6]), byte.Parse(LA[7]), 0, 0, 0, 0 };
+                byte[] Record = new byte[] { (byte)tRecord.RecordFullType.IS1001MCNoiseRep, AAntennaID, byte.Parse(LA[5]), byte.Parse(LA[6]), byte.Parse(LA[7]), 0, 0, 0, 0 };
                 UInt32 U = UInt32.Parse(LA[8]);
                 Record[5] = (byte)(U >> 24);
                 Record[6] = (byte)(U >> 16);
@@ -1564,7 +1564,7 @@ namespace TagTracker
                                 if (TID == 0) goto Error;
                                 ParsedRecord.TagID = TID;
                                 ulong CID = TID >> 40;
-                                TID &= 0xFFFFFFFFFF;
+                                TID &= tRecord.ID_ID_MASK;
                                 // Code 0x3E7 (999) with the UID's bits 8 to 39 equal to 0x1D00
                                 // marks a test tag. Only the lowest byte may vary, so UIDs 0x1D00
                                 // through 0x1DFF all qualify.
@@ -1599,7 +1599,7 @@ namespace TagTracker
                                 if (TID == 0) goto Error;
                                 ParsedRecord.TagID = TID;
                                 ulong CID = TID >> 40;
-                                TID &= 0xFFFFFFFFFF;
+                                TID &= tRecord.ID_ID_MASK;
                                 if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                                 {
                                     ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -1887,7 +1887,7 @@ namespace TagTracker
                     }
                     ParsedRecord.TagID = TID;
                     ulong CID = TID >> 40;
-                    TID &= 0xFFFFFFFFFF;
+                    TID &= tRecord.ID_ID_MASK;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
                         ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -1910,7 +1910,7 @@ namespace TagTracker
                     }
                     ParsedRecord.TagID = TID;
                     ulong CID = TID >> 40;
-                    TID &= 0xFFFFFFFFFF;
+                    TID &= tRecord.ID_ID_MASK;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
                         ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -2035,7 +2035,7 @@ namespace TagTracker
                     }
                     ParsedRecord.TagID = TID;
                     ulong CID = TID >> 40;
-                    TID &= 0xFFFFFFFFFF;
+                    TID &= tRecord.ID_ID_MASK;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
                         ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -2060,7 +2060,7 @@ namespace TagTracker
                     }
                     ParsedRecord.TagID = TID;
                     ulong CID = TID >> 40;
-                    TID &= 0xFFFFFFFFFF;
+                    TID &= tRecord.ID_ID_MASK;
                     if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                     {
                         ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -2183,7 +2183,7 @@ namespace TagTracker
                         if (TID == 0) return false;
                         ParsedRecord.TagID = TID;
                         ulong CID = TID >> 40;
-                        TID &= 0xFFFFFFFFFF;
+                        TID &= tRecord.ID_ID_MASK;
                         if ((CID == 0x3E7) && ((TID & 0xFFFFFFFF00ul) == 0x1D00ul))
                         {
                             ParsedRecord.RecordType = (int)tRecord.RecordType.TESTTAG;
@@ -2337,7 +2337,7 @@ namespace TagTracker
                     ParsedRecord.AntennaID = 0;
                     ulong TID = ParsedRecord.TagID;
                     ulong CID = TID >> 40;
-                    TID &= 0xFFFFFFFFFF;
+                    TID &= tRecord.ID_ID_MASK;
                     ParsedRecord.RecordStr = CID.ToString("X3") + "." + TID.ToString("X10");
                     return true;
                 }

@@ -20,9 +20,9 @@ namespace TagTracker
         public static string DateTimeFormat = "MM.dd.yyyy HH:mm:ss.fff";
 
         /// <summary>
-        /// The values in these enums are field positions within a split record line, not a running
-        /// count. Gaps between values mean the field before the gap spans several positions. For
-        /// example, WtD at 2 and WtT at 4 leave position 3 to WtD.
+        /// The values in these enums are byte positions within a record's bytes, not a running
+        /// count. Gaps between values mean the field before the gap spans several bytes. For
+        /// example, WtD at 2 and WtT at 4 leave byte 3 to WtD.
         /// </summary>
         public enum ParamIndex_QuBEWaterSensor : int
         {

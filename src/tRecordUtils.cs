@@ -10,7 +10,7 @@ namespace TagTracker
         /// </summary>
         public static string TagIDToHexString(UInt64 ATagID)
         {
-            return (ATagID >> 40).ToString("X3") + "." + (ATagID & 0xFFFFFFFFFF).ToString("X10");
+            return (ATagID >> 40).ToString("X3") + "." + (ATagID & tRecord.ID_ID_MASK).ToString("X10");
         }
 
         /// <summary>
